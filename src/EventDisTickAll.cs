@@ -1,0 +1,5 @@
+/// <summary>
+/// Carries no data; raised as a signal to listeners.
+/// </summary>
+public class EventDisTickAll : GameEvent {
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Asks listeners to set the current panel code; carries no data.
+/// </summary>
+public class EventSetPanel : GameEvent {
+}
