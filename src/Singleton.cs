@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Scene singleton: Instance is the T in the scene, or a new one on its own GameObject when none exists.
+/// </summary>
+public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
+{
+	private static T instance;
+
+	public static T Instance
+	{
+		get
+		{
+			if (instance == null)
+			{
+				instance = FindObjectOfType<T>();
+				if (instance == null)
+					instance = new GameObject(typeof(T).Name).AddComponent<T>();
+			}
+			return instance;
+		}
+	}
+}
