@@ -137,8 +137,7 @@ public class ShowLeaderBoard : MonoBehaviour
 			Image imgAva = avatartr.GetComponent<Image> ();
 			imgAva.sprite = t [i].avatar;
 		}
-		// Reads "ScoreGame" directly, the same key ConstainDataScript uses for the high score.
-		SDKManager.instance.UpdateScore (PlayerPrefs.GetInt ("ScoreGame"));
+		SDKManager.instance.UpdateScore (HelperScript.getHighScore ());
 	}
 
 	/// <summary>

@@ -39,16 +39,47 @@ namespace UnityEngine
 	{
 		public static Vector2 gravity = new Vector2(0, -9.81f);
 
+		static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
+
+		static Collider2D[] Active()
+		{
+			return Engine.components.OfType<Collider2D>().Where(c => !c.destroyed && c.enabled && c.gameObject.activeInHierarchy).ToArray();
+		}
+
+		// The gap between a point and a collider's box, along x and y (0 inside).
+		static Vector2 Gap(Collider2D c, Vector2 point, Vector2 pad)
+		{
+			Vector2 center = (Vector2)c.transform.position + c.offset, h = c.HalfSize + pad;
+			return new Vector2(Math.Max(Math.Abs(point.x - center.x) - h.x, 0), Math.Max(Math.Abs(point.y - center.y) - h.y, 0));
+		}
+
 		public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask)
 		{
-			foreach (Collider2D c in Engine.components.OfType<Collider2D>().ToArray())
+			foreach (Collider2D c in Active())
 			{
-				if (c.destroyed || !c.enabled || !c.gameObject.activeInHierarchy || (layerMask & (1 << c.gameObject.layer)) == 0) continue;
-				Vector2 center = (Vector2)c.transform.position + c.offset, h = c.HalfSize;
-				float dx = Math.Max(Math.Abs(point.x - center.x) - h.x, 0), dy = Math.Max(Math.Abs(point.y - center.y) - h.y, 0);
-				if (dx * dx + dy * dy <= radius * radius) return c;
+				Vector2 d = Gap(c, point, Vector2.zero);
+				if ((layerMask & (1 << c.gameObject.layer)) != 0 && d.x * d.x + d.y * d.y <= radius * radius) return c;
 			}
 			return null;
+		}
+
+		// After each fixed step: OnTriggerEnter2D to both objects when a collider on a body starts
+		// to overlap another collider and either of them is a trigger.
+		internal static void SendTriggers()
+		{
+			Collider2D[] all = Active();
+			HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
+			foreach (Collider2D a in all.Where(c => c.GetComponent<Rigidbody2D>() != null))
+				foreach (Collider2D b in all)
+					if (a != b && (a.isTrigger || b.isTrigger) && !now.Contains((b, a)) && Gap(b, (Vector2)a.transform.position + a.offset, a.HalfSize) == Vector2.zero)
+						now.Add((a, b));
+			foreach ((Collider2D a, Collider2D b) in now)
+				if (!touching.Contains((a, b)) && !touching.Contains((b, a)))
+				{
+					a.gameObject.SendMessage("OnTriggerEnter2D", b);
+					b.gameObject.SendMessage("OnTriggerEnter2D", a);
+				}
+			touching = now;
 		}
 	}
 

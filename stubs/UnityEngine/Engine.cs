@@ -13,7 +13,8 @@ namespace UnityEngine
 		public const float FrameTime = 0.02f;
 		public static readonly List<string> Records = new List<string>();
 		public static readonly List<string> Errors = new List<string>();
-		public static readonly string[] LayerNames = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
+		public static readonly string[] LayerNames = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "",
+			"", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "" };
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<Component> components = new List<Component>();
@@ -102,6 +103,7 @@ namespace UnityEngine
 					if (Ready(mb) && mb.started) mb.Call("FixedUpdate");
 				foreach (Rigidbody2D rb in components.OfType<Rigidbody2D>().ToArray())
 					if (!rb.destroyed && rb.gameObject.activeInHierarchy) rb.Simulate(Time.fixedDeltaTime);
+				Physics2D.SendTriggers();
 				inFixed = false;
 			}
 			time += FrameTime * Time.timeScale;
