@@ -18,7 +18,6 @@ public static class Scenes
 
 	public static void Register()
 	{
-		// The stand-in's layer table stops at 5 (no user slot 8): 3 is Unity's unnamed built-in slot.
 		Engine.LayerNames[8] = "Impediment";
 		Engine.RegisterScene(First, () => Obj("ElroVex").AddComponent<ElroVexSplashScript>().nextSceneName = "Splash");
 		Engine.RegisterScene("Splash", Splash);
