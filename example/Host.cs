@@ -75,6 +75,8 @@ public static class Host
 		MonoBehaviour component = found.FirstOrDefault(c => c.gameObject.activeInHierarchy);
 		if (component == null)
 			return typeName + " is not on screen";
+		if (Scenes.Buttons.TryGetValue(target + (arg == null ? "" : " " + arg), out Button button) && button != null && !button.interactable)
+			return "the button is greyed out";
 		MethodInfo method = component.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
 			.FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == (arg == null ? 0 : 1));
 		if (method == null)

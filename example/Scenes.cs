@@ -15,6 +15,8 @@ public static class Scenes
 {
 	public const string First = "ElroVexSplash";
 	public static readonly Sprite Blank = Art(64, 64);
+	// The buttons that scripts grey out, by the tap they stand for.
+	public static readonly Dictionary<string, Button> Buttons = new Dictionary<string, Button>();
 
 	public static void Register()
 	{
@@ -176,7 +178,7 @@ public static class Scenes
 				salePrices[i - 2] = Text(sales[i - 2] = Ui(card, "Sale", false), "SalePrice");
 		}
 		buy.textTime = Text(buy.ImgBuyCharacter[1].gameObject, "Time");
-		buy.BtnBuyCharacterDed = Button(buy.ImgBuyCharacter[1].gameObject, "BtnWatchVideo");
+		buy.BtnBuyCharacterDed = Buttons["BuyCharacterScript.BuyCharater 2"] = Button(buy.ImgBuyCharacter[1].gameObject, "BtnWatchVideo");
 		(buy.priceSaleGreen, buy.priceSaleSuper, buy.priceSaleBat) = (sales[0], sales[1], sales[2]);
 		(buy.txtPriceGreen, buy.txtPriceSuper, buy.txtPriceBat) = (salePrices[0], salePrices[1], salePrices[2]);
 		buy.greenPan = (RectTransform)buy.ImgBuyCharacter[2].transform;
@@ -240,11 +242,11 @@ public static class Scenes
 		GameObject panel = Ui(canvas, "SuperGift", false);
 		panel.AddComponent<Animator>();
 		GiftCoinScript gift = panel.AddComponent<GiftCoinScript>();
-		gift.btnInvited = Button(panel, "BtnInvite");
+		gift.btnInvited = Buttons["EventClickScript.InviteFriend 3"] = Button(panel, "BtnInvite");
 		gift.txtInviteFriend = Text(gift.btnInvited.gameObject, "Reward");
 		gift.imgCoinInvite = Image(gift.btnInvited.gameObject, "Coin").gameObject;
 		gift.numberInvite = Text(panel, "InvitesLeft");
-		gift.WatchVideo = Button(panel, "BtnWatchVideo");
+		gift.WatchVideo = Buttons["GiftCoinScript.BtnWatchVideo"] = Button(panel, "BtnWatchVideo");
 		gift.txtWatchVideo = Text(gift.WatchVideo.gameObject, "Reward");
 		gift.imgCoin = Image(gift.WatchVideo.gameObject, "Coin").gameObject;
 		gift.numberWatchVideo = Text(panel, "VideosLeft");
@@ -398,7 +400,7 @@ public static class Scenes
 		SaveMeScript saveMe = panel.AddComponent<SaveMeScript>();
 		saveMe.btnBuyGold = Button(panel, "BtnGold").gameObject;
 		saveMe.txtGold = Text(saveMe.btnBuyGold, "Price");
-		saveMe.btnWatchAds = Button(panel, "BtnWatchAds").gameObject;
+		saveMe.btnWatchAds = (Buttons["SaveMeScript.WatchAds"] = Button(panel, "BtnWatchAds")).gameObject;
 		saveMe.btnSkip = Button(panel, "BtnSkip").gameObject;
 		saveMe.textTime = Text(panel, "Time");
 		saveMe.imagePowerUp = Image(panel, "PowerUp");
