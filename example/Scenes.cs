@@ -21,6 +21,8 @@ public static class Scenes
 	public static void Register()
 	{
 		Engine.LayerNames[8] = "Impediment";
+		// The back controllers read the dialog's and share panel's flags before those clear them on Escape.
+		Engine.ExecutionOrder[typeof(DisableDialog)] = Engine.ExecutionOrder[typeof(DisablePannelShare)] = 1;
 		Engine.RegisterScene(First, () => Obj("ElroVex").AddComponent<ElroVexSplashScript>().nextSceneName = "Splash");
 		Engine.RegisterScene("Splash", Splash);
 		Engine.RegisterScene("Menu", Menu);
@@ -49,6 +51,7 @@ public static class Scenes
 
 	static void Splash()
 	{
+		Audio();
 		GameObject init = Obj("Init");
 		init.AddComponent<InitScript>();
 		init.AddComponent<CheckDate>();
@@ -99,7 +102,6 @@ public static class Scenes
 
 	static void Menu()
 	{
-		Audio();
 		GameObject canvas = Ui(null, "MenuCanvas");
 		MenuScript menu = canvas.AddComponent<MenuScript>();
 		AppearOrDisObj ui = canvas.AddComponent<AppearOrDisObj>();
@@ -260,7 +262,6 @@ public static class Scenes
 		return panel;
 	}
 
-	// Built after the scene's back controller, which must read isEnableDialog before DisableDialog clears it.
 	static void Dialog()
 	{
 		GameObject canvas = Ui(null, "DialogCanvas");
@@ -283,7 +284,6 @@ public static class Scenes
 
 	static void GamePlay()
 	{
-		Audio();
 		GameObject panda = Obj("Panda", null, true, 0, -2);
 		panda.tag = "Player";
 		panda.AddComponent<Rigidbody2D>().gravityScale = 0;

@@ -13,9 +13,11 @@ public class AudioController : MonoBehaviour
 	public AudioClip[] clips;
 	public AudioSource musicSource, efxSource;
 
+	// Kept across scenes, so that the switches hold in every scene.
 	void Awake ()
 	{
 		controller = this;
+		DontDestroyOnLoad (gameObject);
 	}
 
 	AudioClip GetClip (string name)

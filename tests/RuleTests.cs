@@ -2,10 +2,12 @@ extern alias PM;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using ALLATRO.Services.Ad;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using RectProfileData = PM::ProfileManager.RectProfileData;
 using Vector2ProfileData = PM::ProfileManager.Vector2ProfileData;
@@ -149,5 +151,169 @@ public class RuleTests : GameTest
 		GameManager gm = GameManager.Instance;
 		Assert.Equal((90, 80, 12.5f, 700, 3, 60, 1),
 			(gm.MoneyGame, gm.ScoreGame, gm.time_x2Score, gm.price_dong_bang, gm.numberShareTwittwer, gm.ReciveCoinPassCoin, gm.numberlike_fanpage));
+	}
+
+	[Fact]
+	public void ATweetOver140CharactersWithItsLinkIsNotSent()
+	{
+		ToMenu();
+		Play("tap MenuScript.BtnOnSetting", "tap SettingScript.BtnShareTweet");
+		InputField tweet = Obj("FBHolder/PanelShareTwitter/Tweet").GetComponent<InputField>();
+		int room = 140 - 1 - "https://play.google.com/store/apps/details?id=com.miralio.speedypanda".Length;
+		tweet.text = new string('a', room + 1);
+		Play("tap FBHolder.TweetByAPI");
+		Assert.DoesNotContain(Engine.Records, r => r.StartsWith("twitter"));
+		Assert.True(Shown("FBHolder/PanelShareTwitter"));
+		tweet.text = new string('a', room);
+		Play("tap FBHolder.TweetByAPI");
+		Assert.Contains(Engine.Records, r => r.StartsWith("twitter: tweet 'aaa"));
+
+		// After a logout the next share asks for the PIN again.
+		Play("tap FBHolder.TwitterLogout", "tap SettingScript.BtnShareTweet");
+		Assert.Equal(2, Engine.Records.Count(r => r.StartsWith("webview: shown")));
+	}
+
+	[Fact]
+	public void FacebookRefusalsAndShortInvitesGiveNothing()
+	{
+		ToMenu();
+		Facebook.Unity.FB.Error = "network down";
+		Play("tap AppearOrDisObj.EnableLeaderBoard");
+		Assert.Equal("Leader Board Failed", Dialog());
+		Assert.True(Shown("MenuCanvas/Main/BtnLoginFb") && !Shown("MenuCanvas/LeaderBoard"));
+
+		Facebook.Unity.FB.Error = null;
+		Play("tap MenuScript.BtnGift", "tap EventClickScript.InviteFriend 3");
+		Obj("FBHolder/PanelInviteRandom/List").GetComponentsInChildren<Toggle>().Take(9).ToList().ForEach(t => t.isOn = true);
+		Play("tap FBHolder.InviteRandom");
+		Assert.Equal("Not enough 10 Friends", Dialog());
+		Assert.Equal((0, 2), (HelperScript.getMoneyGame(), GameManager.Instance.numberInvite));
+	}
+
+	[Fact]
+	public void NoThankChargesTheFullPriceAfterTheSalePopupOpened()
+	{
+		HelperScript.setMoneyGame(37000);
+		ToMenu();
+		Play("tap MenuScript.BtnShop", "tap BuyCharacterScript.BuyCharater 3", "tap BuyCharacterScript.NoThank 3");
+		Assert.Equal("NOT ENOUGH MONEY", Dialog());
+		Assert.Equal((37000, 0), (HelperScript.getMoneyGame(), HelperScript.GetUnlockCharacter(1)));
+		Assert.False(Shown("MenuCanvas/Shop/PopupSale"));
+	}
+
+	[Fact]
+	public void RestoreFindsTheOwnedRemoveAdsAndTheBannerStaysHidden()
+	{
+		ToRun();
+		Play("open SaveMe", "tap SaveMeScript.SaveMeByGold", "tap NotEnoughMoneyScript.Yes", "tap OpenIABScripts.RestorePurchase");
+		Assert.Equal(0, GameManager.Instance.noAds);
+		OnePF.OpenIAB.RecordPurchaseForTest("com.miralio.speedypanda.remove_ads");
+		Play("tap OpenIABScripts.RestorePurchase");
+		Assert.Equal("Restore Sucessed", Dialog());
+		Assert.Equal((1, 1), (GameManager.Instance.noAds, PlayerPrefs.GetInt("NoAds")));
+		Assert.False(Shown("GameCanvas/ShopCoin/BtnRemoveAds"));
+		Relaunch();
+		Play("tap SceneFading.LoadLevel Menu", "wait 1", "tap MenuScript.BtnOnSetting");
+		Assert.DoesNotContain("ad: banner shown", Engine.Records);
+	}
+
+	[Fact]
+	public void AFireCircleBurnsOneObstacleAndIsPooledOnce()
+	{
+		ToRun();
+		Vector3 spot = Engine.Find("Panda").transform.position + new Vector3(8, 4, 0);
+		GameObject[] knives = new GameObject[3];
+		GameObject fire = null;
+		for (int i = 0; i < 3; i++)
+		{
+			PoolManager.Instance.GetPool(ref knives[i], PoolManager.TypeObjectPool.KNIFE_1);
+			knives[i].transform.position = spot;
+			knives[i].SetActive(true);
+		}
+		PoolManager.Instance.GetPool(ref fire, PoolManager.TypeObjectPool.FIRE);
+		fire.transform.position = spot;
+		fire.SetActive(true);
+		Play("wait 0.02");
+		Assert.Equal(2, knives.Count(k => k.activeSelf));
+		Assert.Equal(1, PoolManager.Instance.PoolFire.Count);
+	}
+
+	[Fact]
+	public void TheScreenshotShareBonusIsPaidOnceAGameOver()
+	{
+		ToRun();
+		Play("open SaveMe", "tap SaveMeScript.EndRun", "tap MenuGameOver.ShareImgFb");
+		Assert.True(Shown("FBHolder/PanelShareFB") && Shown("GameCanvas/GameOver/QRCode"));
+		Play("tap FBHolder.ShareScreenShot");
+		Assert.Contains(Engine.Records, r => r.StartsWith("facebook: photo uploaded"));
+		Assert.Equal(("Get Coin Done", 40), (Dialog(), HelperScript.getMoneyGame()));
+		Play("tap DialogController.Back", "tap MenuGameOver.ShareImgFb", "tap FBHolder.ShareScreenShot");
+		Assert.Equal(("Share Done", 40), (Dialog(), HelperScript.getMoneyGame()));
+	}
+
+	[Fact]
+	public void LikingTheFanpagePaysOnceOnReturn()
+	{
+		ToMenu();
+		Play("tap EventClickScript.LikeFanpage", "away", "wait 1");
+		Assert.Contains("url: fb://page/EXAMPLE_PAGE_ID", Engine.Records);
+		Assert.DoesNotContain(Engine.Records, r => r.StartsWith("url: https://www.facebook.com"));
+		Assert.Equal(("Get Coin Done", 200, "200"), (Dialog(), HelperScript.getMoneyGame(), Label("MenuCanvas/Main/Money")));
+		Play("tap DialogController.Back", "tap EventClickScript.LikeFanpage", "wait 1", "away");
+		Assert.Contains("url: https://www.facebook.com/examplegamestudio/?fref=ts", Engine.Records);
+		Assert.Equal((null, 200), (Dialog(), HelperScript.getMoneyGame()));
+	}
+
+	[Fact]
+	public void BackOnTheSharePanelClosesOnlyThePanel()
+	{
+		ToMenu();
+		Play("tap MenuScript.BtnOnSetting", "tap SettingScript.BtnShare");
+		Assert.True(Shown("FBHolder/PanelShareFB"));
+		Play("key Escape");
+		Assert.False(Shown("FBHolder/PanelShareFB"));
+		Assert.True(Shown("MenuCanvas/Settings"));
+	}
+
+	[Fact]
+	public void TheLevelGetsHarderAndFasterAfterEachBonus()
+	{
+		ToRun();
+		Play("wait 20.5");
+		Assert.Equal((LevelManager.LevelWave.Easy, LevelManager.Wave.wave2), (LevelManager.levelWave, LevelManager.wave));
+		Play("wait 100");
+		Assert.Equal(LevelManager.Wave.Bonus, LevelManager.wave);
+		Assert.True(Shown("BonusGold"));
+		Assert.Equal(7f + 1.2f, GameManager.Instance.gameSpeed, 3);
+		Play("wait 5");
+		Assert.Equal((LevelManager.LevelWave.Medium, LevelManager.Wave.wave1), (LevelManager.levelWave, LevelManager.wave));
+		Assert.False(Shown("BonusGold"));
+	}
+
+	[Fact]
+	public void SoundSwitchesSetInTheMenuHoldInTheRunAndBack()
+	{
+		ToMenu();
+		Play("tap MenuScript.BtnOnSetting", "tap SettingScript.BtnSound", "tap SettingScript.BtnMusic", "key Escape");
+		Engine.Records.Clear();
+		Play("tap MenuScript.BtnStart", "wait 1", "open SaveMe", "wait 2", "tap SaveMeScript.EndRun", "tap MenuGameOver.Home", "wait 1");
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.DoesNotContain(Engine.Records, r => r.StartsWith("sound:") || r.StartsWith("music:"));
+	}
+
+	[Fact]
+	public void TheRatePopupComesOnTheThirdNewBestUntilRated()
+	{
+		ToRun();
+		for (int run = 1; run <= 4; run++)
+		{
+			Play("wait " + run, "open SaveMe", "tap SaveMeScript.EndRun");
+			Assert.True(Shown("GameCanvas/GameOver/NewScore"));
+			Assert.Equal(run == 3, Shown("GameCanvas/GameOver/PopupRate"));
+			if (run == 3)
+				Play("tap RateGameScript.Rate");
+			Play("tap PauseScript.Reply", "wait 1");
+		}
+		Assert.Single(Engine.Records, "url: https://play.google.com/store/apps/details?id=com.miralio.speedypanda");
 	}
 }

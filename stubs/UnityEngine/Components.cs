@@ -41,10 +41,8 @@ namespace UnityEngine
 
 		static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
 
-		static Collider2D[] Active()
-		{
-			return Engine.components.OfType<Collider2D>().Where(c => !c.destroyed && c.enabled && c.gameObject.activeInHierarchy).ToArray();
-		}
+		static bool On(Collider2D c) { return !c.destroyed && c.enabled && c.gameObject.activeInHierarchy; }
+		static Collider2D[] Active() { return Engine.components.OfType<Collider2D>().Where(On).ToArray(); }
 
 		// The gap between a point and a collider's box, along x and y (0 inside).
 		static Vector2 Gap(Collider2D c, Vector2 point, Vector2 pad)
@@ -74,7 +72,7 @@ namespace UnityEngine
 					if (a != b && (a.isTrigger || b.isTrigger) && !now.Contains((b, a)) && Gap(b, (Vector2)a.transform.position + a.offset, a.HalfSize) == Vector2.zero)
 						now.Add((a, b));
 			foreach ((Collider2D a, Collider2D b) in now)
-				if (!touching.Contains((a, b)) && !touching.Contains((b, a)))
+				if (!touching.Contains((a, b)) && !touching.Contains((b, a)) && On(a) && On(b))
 				{
 					a.gameObject.SendMessage("OnTriggerEnter2D", b);
 					b.gameObject.SendMessage("OnTriggerEnter2D", a);

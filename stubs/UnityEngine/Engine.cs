@@ -13,6 +13,8 @@ namespace UnityEngine
 		public const float FrameTime = 0.02f;
 		public static readonly List<string> Records = new List<string>();
 		public static readonly List<string> Errors = new List<string>();
+		// Unity's Script Execution Order setting: scripts of a higher number update later (default 0).
+		public static readonly Dictionary<Type, int> ExecutionOrder = new Dictionary<Type, int>();
 		public static readonly string[] LayerNames = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "",
 			"", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "" };
 
@@ -83,7 +85,8 @@ namespace UnityEngine
 
 		static IEnumerable<MonoBehaviour> Live()
 		{
-			return behaviours.ToArray().Where(mb => !mb.destroyed && mb.gameObject.activeInHierarchy);
+			return behaviours.ToArray().Where(mb => !mb.destroyed && mb.gameObject.activeInHierarchy)
+				.OrderBy(mb => ExecutionOrder.TryGetValue(mb.GetType(), out int order) ? order : 0);
 		}
 
 		static bool Ready(MonoBehaviour mb) { return !mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy; }

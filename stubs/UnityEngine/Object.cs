@@ -118,8 +118,10 @@ namespace UnityEngine
 				.SelectMany(t => t.gameObject.components.OfType<T>()).ToArray();
 		}
 
+		// As in Unity, messages are not sent to inactive objects.
 		public void SendMessage(string methodName, object value = null)
 		{
+			if (!activeInHierarchy) return;
 			foreach (Component c in components.ToArray())
 				if (c is MonoBehaviour mb && !mb.destroyed) mb.Call(methodName, value);
 		}
