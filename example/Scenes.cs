@@ -13,7 +13,7 @@ using UnityEngine.UI;
 /// </summary>
 public static class Scenes
 {
-	public const string First = "ElroVexSplash";
+	public const string First = "Logo";
 	public static readonly Sprite Blank = Art(64, 64);
 	// The buttons that scripts grey out, by the tap they stand for.
 	public static readonly Dictionary<string, Button> Buttons = new Dictionary<string, Button>();
@@ -23,7 +23,7 @@ public static class Scenes
 		Engine.LayerNames[8] = "Impediment";
 		// The back controllers read the dialog's and share panel's flags before those clear them on Escape.
 		Engine.ExecutionOrder[typeof(DisableDialog)] = Engine.ExecutionOrder[typeof(DisablePannelShare)] = 1;
-		Engine.RegisterScene(First, () => Obj("ElroVex").AddComponent<ElroVexSplashScript>().nextSceneName = "Splash");
+		Engine.RegisterScene(First, () => Obj("Logo").AddComponent<ElroVexSplashScript>().nextSceneName = "Splash");
 		Engine.RegisterScene("Splash", Splash);
 		Engine.RegisterScene("Menu", Menu);
 		Engine.RegisterScene("Load", () =>

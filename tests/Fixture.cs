@@ -69,6 +69,8 @@ public abstract class GameTest : IDisposable
 	protected static string Label(string path) { return Obj(path).GetComponent<Text>().text; }
 	protected static bool Shown(string path) { return Obj(path).activeInHierarchy; }
 	protected static string Dialog() { return DialogController.Instance.baseDialog.activeSelf ? Label("DialogCanvas/BaseDialog/Dialog") : null; }
+	// A product id of the store, as OpenIABScripts names it.
+	protected static string Sku(string name) { return (string)typeof(OpenIABScripts).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null); }
 	protected static T Find<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
 
 	public void Dispose()

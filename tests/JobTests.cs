@@ -367,7 +367,7 @@ public class JobTests : GameTest
 		Assert.True(Shown("FBHolder/PanelShareTwitter"));
 		Obj("FBHolder/PanelShareTwitter/Tweet").GetComponent<InputField>().text = "my run";
 		Play("tap FBHolder.TweetByAPI");
-		Assert.Contains("twitter: tweet 'my run\nhttps://play.google.com/store/apps/details?id=com.miralio.speedypanda'", Engine.Records);
+		Assert.Contains("twitter: tweet 'my run\n" + ConstanceTag.LINK_ANDORIOD + "'", Engine.Records);
 		Assert.Equal("Tweet Done", Dialog());
 		Assert.False(Shown("FBHolder/PanelShareTwitter"));
 
@@ -376,17 +376,17 @@ public class JobTests : GameTest
 		Assert.DoesNotContain(Engine.Records, r => r.StartsWith("webview"));
 		Assert.True(Shown("FBHolder/PanelShareTwitter"));
 		Play("tap FBHolder.TweetByAPI");
-		Assert.Contains("twitter: tweet 'https://play.google.com/store/apps/details?id=com.miralio.speedypanda'", Engine.Records);
+		Assert.Contains("twitter: tweet '" + ConstanceTag.LINK_ANDORIOD + "'", Engine.Records);
 	}
 
-	const string Coins = "com.miralio.speedypanda.smallpackage";
+	static readonly string Coins = Sku("SKU_SMALL");
 
 	[Fact]
 	public void Job16_CoinPackIsUnpaidUntilBoughtThenCredited()
 	{
 		ToRun();
 		Play("open SaveMe", "tap SaveMeScript.SaveMeByGold", "tap NotEnoughMoneyScript.Yes", "tap OpenIABScripts.purchaseGold", "tap OpenIABScripts.NoAds");
-		Assert.Equal(new[] { "billing: purchase " + Coins + " asked, unpaid", "billing: purchase com.miralio.speedypanda.remove_ads asked, unpaid" },
+		Assert.Equal(new[] { "billing: purchase " + Coins + " asked, unpaid", "billing: purchase " + Sku("SKU_REMOVE_ADS") + " asked, unpaid" },
 			Engine.Records.Where(r => r.StartsWith("billing")));
 		Assert.Equal(("Purchase Failed", 0, 0), (Dialog(), HelperScript.getMoneyGame(), GameManager.Instance.noAds));
 		OnePF.OpenIAB.RecordPurchaseForTest(Coins);

@@ -159,7 +159,7 @@ public class RuleTests : GameTest
 		ToMenu();
 		Play("tap MenuScript.BtnOnSetting", "tap SettingScript.BtnShareTweet");
 		InputField tweet = Obj("FBHolder/PanelShareTwitter/Tweet").GetComponent<InputField>();
-		int room = 140 - 1 - "https://play.google.com/store/apps/details?id=com.miralio.speedypanda".Length;
+		int room = 140 - 1 - ConstanceTag.LINK_ANDORIOD.Length;
 		tweet.text = new string('a', room + 1);
 		Play("tap FBHolder.TweetByAPI");
 		Assert.DoesNotContain(Engine.Records, r => r.StartsWith("twitter"));
@@ -207,7 +207,7 @@ public class RuleTests : GameTest
 		ToRun();
 		Play("open SaveMe", "tap SaveMeScript.SaveMeByGold", "tap NotEnoughMoneyScript.Yes", "tap OpenIABScripts.RestorePurchase");
 		Assert.Equal(0, GameManager.Instance.noAds);
-		OnePF.OpenIAB.RecordPurchaseForTest("com.miralio.speedypanda.remove_ads");
+		OnePF.OpenIAB.RecordPurchaseForTest(Sku("SKU_REMOVE_ADS"));
 		Play("tap OpenIABScripts.RestorePurchase");
 		Assert.Equal("Restore Sucessed", Dialog());
 		Assert.Equal((1, 1), (GameManager.Instance.noAds, PlayerPrefs.GetInt("NoAds")));
@@ -314,6 +314,6 @@ public class RuleTests : GameTest
 				Play("tap RateGameScript.Rate");
 			Play("tap PauseScript.Reply", "wait 1");
 		}
-		Assert.Single(Engine.Records, "url: https://play.google.com/store/apps/details?id=com.miralio.speedypanda");
+		Assert.Single(Engine.Records, "url: " + ConstanceTag.LINK_ANDORIOD);
 	}
 }

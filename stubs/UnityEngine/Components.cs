@@ -13,11 +13,10 @@ namespace UnityEngine
 	{
 		public Vector2 velocity;
 		public float gravityScale = 1f;
-		public bool isKinematic;
 
 		internal void Simulate(float dt)
 		{
-			if (!isKinematic) velocity.y += Physics2D.gravity.y * gravityScale * dt;
+			velocity.y += Physics2D.gravity.y * gravityScale * dt;
 			transform.position += (Vector3)(velocity * dt);
 		}
 	}
@@ -106,7 +105,6 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public bool enabled = true;
 		public Material sharedMaterial = new Material();
 		public string sortingLayerName = "Default";
 		public int sortingOrder;
@@ -183,7 +181,6 @@ namespace UnityEngine
 		public static int StringToHash(string name) { int h = 17; foreach (char ch in name) h = h * 31 + ch; return h; }
 		public void SetBool(string name, bool value) { SetBool(StringToHash(name), value); }
 		public void SetBool(int id, bool value) { bools[id] = value; }
-		public bool GetBool(string name) { return bools.TryGetValue(StringToHash(name), out bool v) && v; }
 	}
 
 	public class AudioClip : Object

@@ -73,7 +73,7 @@ namespace UnityEngine
 			finally { suspend--; }
 			foreach (MonoBehaviour mb in behaviours.ToArray()) mb.Refresh();
 			foreach (MonoBehaviour mb in Live()) mb.Call("OnLevelWasLoaded", sceneOrder.IndexOf(name));
-			if (op != null) { op.isDone = true; op.progress = 1f; }
+			if (op != null) op.isDone = true;
 		}
 
 		public static void Step(int frames = 1)
@@ -354,7 +354,6 @@ namespace UnityEngine
 	public class AsyncOperation
 	{
 		public bool isDone;
-		public float progress;
 	}
 
 	public static class Time

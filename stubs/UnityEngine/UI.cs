@@ -77,8 +77,5 @@ namespace UnityEngine.UI
 		public string text = "";
 	}
 
-	public class Scrollbar : Selectable
-	{
-		public float value;
-	}
+	public class Scrollbar : Selectable { }
 }
