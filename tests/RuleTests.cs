@@ -174,6 +174,30 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
+	public void TwitterFollowCheckOnReturnImageTweetAndBrowserShare()
+	{
+		ToMenu();
+		Play("tap EventClickScript.CheckFollow", "wait 1.1");
+		Assert.Equal(new[] { "url: twitter:///user?screen_name=ExampleStudio", "url: https://twitter.com/ExampleStudio" }, Engine.Records.Where(r => r.StartsWith("url")));
+		Play("away");
+		Assert.Equal("Get Coin Failed", Dialog());
+		Assert.False(GameManager.Instance.isLoginFollow);
+		Play("key Escape");
+		TwitterAPI.Following.Add("Sample_Game_Studio");
+		Play("tap EventClickScript.CheckFollow", "wait 1.1", "away");
+		Assert.Null(Dialog());
+		Assert.True(GameManager.Instance.isLoginFollow);
+
+		com.miralio.sdkminigame.TwitterManager twitter = Find<com.miralio.sdkminigame.TwitterManager>();
+		com.miralio.sdkminigame.SDKManager.instance.TakeScreenshot();
+		twitter.tweetMsg = "my best";
+		twitter.PostTweetWithImage();
+		Assert.Contains("twitter: tweet 'my best' with image (" + com.miralio.sdkminigame.SDKManager.instance.binaryImageNearest.Length + " bytes)", Engine.Records);
+		twitter.ShareTwitterByBrowserWithYourLink("Hi all", "a.b/c", null);
+		Assert.Equal("url: https://twitter.com/home?status=Hi+all%0AAndroid%3A+a.b%2Fc", Engine.Records.Last());
+	}
+
+	[Fact]
 	public void FacebookRefusalsAndShortInvitesGiveNothing()
 	{
 		ToMenu();
