@@ -72,6 +72,24 @@ public class RuleTests : GameTest
 		Assert.Equal(2, inits);
 	}
 
+	[Fact]
+	public void ObjectPoolerCoinReusesInactiveObjectsAndGrowsWhenAllAreOut()
+	{
+		ObjectPoolerCoin pooler = new GameObject("Coins").AddComponent<ObjectPoolerCoin>();
+		pooler.PoolLength = 2;
+		pooler.Parent = new GameObject("Canvas").transform;
+		pooler.Initialize(typeof(BoxCollider2D));
+		GameObject first = pooler.GetPooledObject();
+		Assert.Same(first, pooler.GetPooledObject());
+		first.SetActive(true);
+		GameObject second = pooler.GetPooledObject();
+		second.SetActive(true);
+		GameObject third = pooler.GetPooledObject();
+		Assert.Equal(3, pooler.Parent.GetComponentsInChildren<BoxCollider2D>(true).Length);
+		Assert.DoesNotContain(third, new[] { first, second });
+		Assert.Equal("Coins PooledObject", third.name);
+	}
+
 	static void Store(string tag, string text) { PlayerPrefs.SetString(DataEncryption.Encrypt(tag), text); }
 
 	[Fact]
