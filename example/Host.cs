@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -153,12 +152,12 @@ public static class Host
 
 	static string Prefs()
 	{
-		if (!File.Exists(PlayerPrefs.FilePath))
+		if (PlayerPrefs.Entries.Count == 0)
 			return "(nothing saved)";
-		return string.Join("\n", File.ReadAllLines(PlayerPrefs.FilePath).Select(l => l.Split(' ')).Where(p => p.Length == 3).Select(p =>
+		return string.Join("\n", PlayerPrefs.Entries.Select(kv =>
 		{
-			string key = Uri.UnescapeDataString(p[1]), value = Uri.UnescapeDataString(p[2]), profileKey = DataEncryption.Decrypt(key);
-			return profileKey == "" ? key + " = " + value : profileKey + " = " + DataEncryption.Decrypt(value) + " (profile, encrypted)";
+			string value = Convert.ToString(kv.Value, CultureInfo.InvariantCulture), profileKey = DataEncryption.Decrypt(kv.Key);
+			return profileKey == "" ? kv.Key + " = " + value : profileKey + " = " + DataEncryption.Decrypt(value) + " (profile, encrypted)";
 		}).OrderBy(l => l, StringComparer.Ordinal));
 	}
 }

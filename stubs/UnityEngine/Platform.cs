@@ -84,6 +84,9 @@ namespace UnityEngine
 
 		public static string FilePath { get { return path; } set { path = value; data = null; } }
 
+		// Not Unity API: what is saved, for the host's prefs command.
+		public static IReadOnlyDictionary<string, object> Entries { get { return Data; } }
+
 		static Dictionary<string, object> Data
 		{
 			get
