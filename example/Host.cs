@@ -33,7 +33,14 @@ public static class Host
 		switch (words.Length > 0 ? words[0] : "")
 		{
 			case "tap" when arg != null:
-				return Tap(arg, words.Length > 2 ? words[2] : null);
+				return Tap(arg + (words.Length > 2 ? " " + words[2] : ""));
+			case "type" when words.Length > 2:
+				return Control<InputField>(arg, field => field.text = words[2]);
+			case "tick" when arg != null:
+				return Control<Toggle>(arg, toggle => toggle.isOn = !toggle.isOn);
+			case "follow" when arg != null:
+				TwitterAPI.Following.Add(arg);
+				return "ok";
 			case "key" when Enum.TryParse(arg, out KeyCode key):
 				Input.PressKey(key);
 				Engine.Step();
@@ -59,40 +66,46 @@ public static class Host
 			case "prefs":
 				return Prefs();
 			case "quit":
+				Engine.Quit();
 				return "bye";
 		}
-		return "commands: tap <Component>.<Method> [argument] | key Escape | open <object> | wait <seconds> | away | show | prefs | quit";
+		return "commands: tap <Component>.<Method> [argument] | type <object> <text> | tick <object> | follow <screen name> | key Escape | open <object> | wait <seconds> | away | show | prefs | quit";
 	}
 
-	static string Tap(string target, string arg)
+	// Taps a shown button wired to that call, or plays a shown object's animation event of that name.
+	static string Tap(string call)
 	{
-		int dot = target.LastIndexOf('.');
-		string typeName = dot < 0 ? target : target.Substring(0, dot), methodName = target.Substring(dot + 1);
-		MonoBehaviour[] found = Engine.Objects.SelectMany(go => go.GetComponents<MonoBehaviour>()).Where(c => c.GetType().Name == typeName).ToArray();
-		if (found.Length == 0)
-			return "there is no " + typeName + " in this scene";
-		MonoBehaviour component = found.FirstOrDefault(c => c.gameObject.activeInHierarchy);
-		if (component == null)
-			return typeName + " is not on screen";
-		if (Scenes.Buttons.TryGetValue(target + (arg == null ? "" : " " + arg), out Button button) && button != null && !button.interactable)
+		Tappable[] shown = Engine.Objects.Where(go => go.activeInHierarchy).SelectMany(go => go.GetComponents<Tappable>()).Where(t => t.tap == call).ToArray();
+		if (shown.Length == 0)
+			return "no button for " + call + " is on screen";
+		Tappable target = shown.FirstOrDefault(t => t.run != null || t.GetComponent<Button>().interactable);
+		if (target == null)
 			return "the button is greyed out";
-		MethodInfo method = component.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-			.FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == (arg == null ? 0 : 1));
-		if (method == null)
-			return typeName + " has no " + methodName + (arg == null ? "()" : "(argument)");
-		object[] args = null;
-		Type type = arg == null ? null : method.GetParameters()[0].ParameterType;
-		try
+		return Run(target.run ?? target.GetComponent<Button>().onClick.Invoke);
+	}
+
+	// Gives a shown, enabled input field or toggle, named by its name or a path below a named object, its input.
+	static string Control<T>(string path, Action<T> input) where T : Selectable
+	{
+		string[] parts = path.Split('/', 2);
+		T control = Engine.Objects.Where(go => go.name == parts[0]).Select(go => parts.Length == 1 ? go.transform : go.transform.Find(parts[1]))
+			.Where(t => t != null && t.gameObject.activeInHierarchy).Select(t => t.GetComponent<T>()).FirstOrDefault(c => c != null);
+		if (control == null)
+			return "no " + typeof(T).Name + " " + path + " is on screen";
+		if (!control.interactable)
+			return "the " + typeof(T).Name + " is greyed out";
+		return Run(() => input(control));
+	}
+
+	// As Unity does, an exception in a handler is logged and the frame goes on.
+	static string Run(Action action)
+	{
+		try { action(); }
+		catch (Exception e)
 		{
-			if (arg != null)
-				args = new[] { type.IsEnum ? Enum.Parse(type, arg) : Convert.ChangeType(arg, type, CultureInfo.InvariantCulture) };
+			Exception inner = e is TargetInvocationException t ? t.InnerException : e;
+			Engine.Errors.Add(inner.GetType().Name + ": " + inner.Message + "\n" + inner.StackTrace);
 		}
-		catch (Exception e) when (e is FormatException || e is ArgumentException || e is InvalidCastException)
-		{
-			return "'" + arg + "' is not a " + type.Name;
-		}
-		try { method.Invoke(component, args); }
-		catch (TargetInvocationException e) { Engine.Errors.Add(e.InnerException.GetType().Name + ": " + e.InnerException.Message + "\n" + e.InnerException.StackTrace); }
 		Engine.Step();
 		return "ok";
 	}

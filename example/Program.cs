@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 
 public static class Program
 {
@@ -6,12 +7,15 @@ public static class Program
 	{
 		Host.Start(args.Length > 0 ? args[0] : null);
 		string line;
-		while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
+		// The app closes on quit, at the end of input, or when the game calls Application.Quit.
+		while (!Engine.Closed && (line = Console.ReadLine()) != null)
 		{
 			if (line.Trim() == "")
 				continue;
 			Console.WriteLine("> " + line.Trim());
 			Console.WriteLine(Host.Execute(line));
 		}
+		if (!Engine.Closed)
+			Engine.Quit();
 	}
 }

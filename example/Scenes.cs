@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using com.miralio.sdkminigame;
 using Facebook.Unity;
 using Spine.Unity;
@@ -15,8 +16,6 @@ public static class Scenes
 {
 	public const string First = "Logo";
 	public static readonly Sprite Blank = Art(64, 64);
-	// The buttons that scripts grey out, by the tap they stand for.
-	public static readonly Dictionary<string, Button> Buttons = new Dictionary<string, Button>();
 
 	public static void Register()
 	{
@@ -59,7 +58,10 @@ public static class Scenes
 		GameObject fade = Ui(null, "FadeCanvas");
 		Image black = Image(fade, "Black", false);
 		black.color = new Color(0, 0, 0, 0);
-		fade.AddComponent<SceneFading>().blackScene = black;
+		SceneFading fading = fade.AddComponent<SceneFading>();
+		fading.blackScene = black;
+		// The splash's animation ends with this event.
+		Named(init.transform, "SceneFading.LoadLevel Menu", () => fading.LoadLevel("Menu"));
 
 		GameObject sdk = Obj("SDKManager");
 		SDKManager manager = sdk.AddComponent<SDKManager>();
@@ -76,14 +78,18 @@ public static class Scenes
 		holder.inputFieldShareFB = Ui(holder.panelShareFB, "Message").AddComponent<InputField>();
 		holder.toggleIncludeLink = Ui(holder.panelShareFB, "IncludeLink").AddComponent<Toggle>();
 		holder.toggleIncludeLink.isOn = true;
+		Buttons(holder.panelShareFB, holder, "ShareScreenShot", "CancelShareScreenShoot", "CloseScreenShot");
 		holder.texture_share = Blank;
 		holder.panelShareTwitter = Ui(fb, "PanelShareTwitter", false);
 		holder.textInputShareTwitter = Ui(holder.panelShareTwitter, "Tweet").AddComponent<InputField>();
+		Buttons(holder.panelShareTwitter, holder, "TweetByAPI", "TweetWithImageByAPI", "ClosePanelTweet", "ClosePanelTwitterShareFedd", "TwitterLogout");
 		holder.panelInviteFriendsRandom = Ui(fb, "PanelInviteRandom", false);
 		holder.panelInviteFriendsRandom.tag = "PanelInvite";
 		holder.ScoreScrollListInviteRandom = Ui(holder.panelInviteFriendsRandom, "List");
 		holder._listObjItemInvite = Enumerable.Range(1, 20).Select(i => InviteItem(holder.ScoreScrollListInviteRandom, "Item" + i)).ToArray();
-		holder.tickAll = Image(holder.panelInviteFriendsRandom, "TickAll", false).gameObject;
+		// The tick mark shows on the select-all button while all are selected.
+		holder.tickAll = Image(Button(holder.panelInviteFriendsRandom, "BtnTickAll", holder, "AddAllInviteRandom").gameObject, "TickAll", false).gameObject;
+		Buttons(holder.panelInviteFriendsRandom, holder, "InviteRandom", "InviteRandomClose");
 
 		Obj("GameCenterManager").AddComponent<GameCenterManager>();
 		Obj("GooglePlayServicesManager").AddComponent<GooglePlayServicesManager>();
@@ -118,10 +124,13 @@ public static class Scenes
 		ui.txtMoney = Text(main, "Money");
 		Text best = Text(main, "HighScore");
 		best.gameObject.AddComponent<UpdateScoreFake>().txtSocre = best;
-		ui.btnLoginFb = Button(main, "BtnLoginFb").gameObject;
-		Button video = Button(main, "BtnVideoAd");
+		Buttons(main, menu, "BtnStart", "BtnShop", "BtnOnSetting");
+		Buttons(main, canvas.GetComponent<EventClickScript>(), "LikeFanpage", "SubYoutube", "CheckFollow", "ShareTwitter");
+		ui.btnLoginFb = Button(main, "BtnLoginFb", ui, "EnableLeaderBoard").gameObject;
+		// VungleTest adds its own listener.
+		Button video = Named(Button(main, "BtnVideoAd"), "VungleTest.OpenAds");
 		video.gameObject.AddComponent<VungleTest>().OpenAdsButton = video;
-		GameObject giftButton = Button(main, "BtnGift").gameObject;
+		GameObject giftButton = Button(main, "BtnGift", menu, "BtnGift").gameObject;
 		giftButton.AddComponent<Animator>();
 		BtnSuperGift superGift = giftButton.AddComponent<BtnSuperGift>();
 		superGift.numberText = Text(giftButton, "Count");
@@ -141,14 +150,15 @@ public static class Scenes
 		// The invite list lives on the persistent FBHolder; the tag is the code's own fallback.
 		ui.panelInviteFr = Engine.Find("PanelInviteRandom");
 
-		menu.panelShop = ui.panelShop = Shop(canvas, ui, out menu.entityShop);
+		menu.panelShop = ui.panelShop = Shop(canvas, ui, canvas.GetComponent<EventClickScript>(), out menu.entityShop);
 		ui.listShop = menu.entityShop;
 		ui.panelSetting = Settings(canvas);
+		Button(ui.panelSetting, "BtnTutorial", menu, "BtnOnTut");
 		ui.popUpTut = Ui(canvas, "Tutorial", false);
 		ui.panelMoreGame = Ui(canvas, "MoreGame", false);
-		menu.panelGift = ui.panelSuperGift = back.panelSuper = superGift.panelGift = GiftPanel(canvas);
+		menu.panelGift = ui.panelSuperGift = back.panelSuper = superGift.panelGift = GiftPanel(canvas, canvas.GetComponent<EventClickScript>());
 		back.panelExit = Ui(canvas, "Exit", false);
-		back.panelExit.AddComponent<ExitGame>();
+		Buttons(back.panelExit, back.panelExit.AddComponent<ExitGame>(), "btnYes", "BtnNo");
 		GameObject combo = Ui(canvas, "ComboOffer", false);
 		back.panelCombo1 = Ui(combo, "Combo1");
 		back.panelCombo3 = Ui(combo, "Combo3");
@@ -157,10 +167,12 @@ public static class Scenes
 		NotEnoughMenu notEnough = back.panelNotMoney.AddComponent<NotEnoughMenu>();
 		notEnough.panelNot = back.panelNotMoney;
 		notEnough.panelShopCoin = back.panelShopCoin;
+		Buttons(back.panelNotMoney, notEnough, "Yes", "No");
+		Button(back.panelShopCoin, "BtnClose", notEnough, "ClosePanelShop");
 		Dialog();
 	}
 
-	static GameObject Shop(GameObject canvas, AppearOrDisObj ui, out GameObject list)
+	static GameObject Shop(GameObject canvas, AppearOrDisObj ui, EventClickScript events, out GameObject list)
 	{
 		GameObject shop = Ui(canvas, "Shop", false);
 		BuyCharacterScript buy = shop.AddComponent<BuyCharacterScript>();
@@ -174,13 +186,16 @@ public static class Scenes
 		for (int i = 0; i < 5; i++)
 		{
 			GameObject card = (buy.ImgBuyCharacter[i] = Image(list, "Card" + (i + 1))).gameObject;
+			// The ad character's card is bought through its own video button.
+			if (i != 1)
+				Wire(card.AddComponent<Button>(), buy, "BuyCharater", i + 1);
 			if (i > 0)
 				buy.PriceCharacter[i - 1] = Text(card, "Price", prices[i - 1]).gameObject;
 			if (i > 1)
 				salePrices[i - 2] = Text(sales[i - 2] = Ui(card, "Sale", false), "SalePrice");
 		}
 		buy.textTime = Text(buy.ImgBuyCharacter[1].gameObject, "Time");
-		buy.BtnBuyCharacterDed = Buttons["BuyCharacterScript.BuyCharater 2"] = Button(buy.ImgBuyCharacter[1].gameObject, "BtnWatchVideo");
+		buy.BtnBuyCharacterDed = Button(buy.ImgBuyCharacter[1].gameObject, "BtnWatchVideo", buy, "BuyCharater", 2);
 		(buy.priceSaleGreen, buy.priceSaleSuper, buy.priceSaleBat) = (sales[0], sales[1], sales[2]);
 		(buy.txtPriceGreen, buy.txtPriceSuper, buy.txtPriceBat) = (salePrices[0], salePrices[1], salePrices[2]);
 		buy.greenPan = (RectTransform)buy.ImgBuyCharacter[2].transform;
@@ -191,8 +206,13 @@ public static class Scenes
 		buy.Panda = Skeleton(shop);
 		buy.popupRate = RatePopup(shop);
 
+		// The sale popup's ways to the sale price, and its "no thanks" at the full price.
 		ui.popUpSaleShop = Ui(shop, "PopupSale", false);
-		ui.popUpSaleShop.AddComponent<PanneSaleScript>().buttonWatchAds = Button(ui.popUpSaleShop, "BtnWatchAds");
+		ui.popUpSaleShop.AddComponent<PanneSaleScript>().buttonWatchAds = Button(ui.popUpSaleShop, "BtnWatchAds", events, "WatchVideoAds", 2);
+		Button(ui.popUpSaleShop, "BtnShare", events, "FeedShareFb", 2);
+		Button(ui.popUpSaleShop, "BtnShareImage", events, "ShareTexture", 2);
+		Button(ui.popUpSaleShop, "BtnInvite", events, "InviteFriend", 1);
+		Button(ui.popUpSaleShop, "BtnNoThanks", buy, "NoThank", 3);
 
 		GameObject upgrades = Ui(shop, "Upgrades");
 		foreach (IndexUpgradeScripts.typePowerUp type in Enum.GetValues<IndexUpgradeScripts.typePowerUp>())
@@ -206,6 +226,7 @@ public static class Scenes
 		ControllerItem controller = item.AddComponent<ControllerItem>();
 		controller.numberUpgades = Markers(item);
 		controller.maxUpGades = 5;
+		Button(item, "BtnUpgrade", controller, "BtUpgrades");
 		return shop;
 	}
 
@@ -224,7 +245,9 @@ public static class Scenes
 	static GameObject RatePopup(GameObject parent)
 	{
 		GameObject popup = Ui(parent, "PopupRate", false);
-		popup.AddComponent<RateGameScript>().panda = Skeleton(popup);
+		RateGameScript rate = popup.AddComponent<RateGameScript>();
+		rate.panda = Skeleton(popup);
+		Buttons(popup, rate, "Rate", "Nothank");
 		return popup;
 	}
 
@@ -234,21 +257,26 @@ public static class Scenes
 		SettingScript settings = panel.AddComponent<SettingScript>();
 		settings.checkSound = Image(panel, "CheckSound");
 		settings.checkMusic = Image(panel, "CheckMusic");
-		settings.btnAchievement = Button(panel, "BtnAchievement");
-		settings.btnLeaderboard = Button(panel, "BtnLeaderboard");
+		Buttons(panel, settings, "BtnSound", "BtnMusic", "OffSetting", "BtnShare", "BtnShareTweet", "BtnMoreGame");
+		// SettingScript adds their listeners.
+		settings.btnAchievement = Named(Button(panel, "BtnAchievement"), "SettingScript.btnAchievement_OnClick");
+		settings.btnLeaderboard = Named(Button(panel, "BtnLeaderboard"), "SettingScript.btnLeaderboard_OnClick");
 		return panel;
 	}
 
-	static GameObject GiftPanel(GameObject canvas)
+	static GameObject GiftPanel(GameObject canvas, EventClickScript events)
 	{
 		GameObject panel = Ui(canvas, "SuperGift", false);
 		panel.AddComponent<Animator>();
 		GiftCoinScript gift = panel.AddComponent<GiftCoinScript>();
-		gift.btnInvited = Buttons["EventClickScript.InviteFriend 3"] = Button(panel, "BtnInvite");
+		// The closing animation (ClickOffPanelGift) ends with this event.
+		Named(panel.transform, "GiftCoinScript.SetFalsePanel", gift.SetFalsePanel);
+		Button(panel, "BtnClose", gift, "ClickOffPanelGift");
+		gift.btnInvited = Button(panel, "BtnInvite", events, "InviteFriend", 3);
 		gift.txtInviteFriend = Text(gift.btnInvited.gameObject, "Reward");
 		gift.imgCoinInvite = Image(gift.btnInvited.gameObject, "Coin").gameObject;
 		gift.numberInvite = Text(panel, "InvitesLeft");
-		gift.WatchVideo = Buttons["GiftCoinScript.BtnWatchVideo"] = Button(panel, "BtnWatchVideo");
+		gift.WatchVideo = Button(panel, "BtnWatchVideo", gift, "BtnWatchVideo");
 		gift.txtWatchVideo = Text(gift.WatchVideo.gameObject, "Reward");
 		gift.imgCoin = Image(gift.WatchVideo.gameObject, "Coin").gameObject;
 		gift.numberWatchVideo = Text(panel, "VideosLeft");
@@ -258,7 +286,9 @@ public static class Scenes
 	static GameObject ShopCoin(GameObject canvas)
 	{
 		GameObject panel = Ui(canvas, "ShopCoin", false);
-		panel.AddComponent<OpenIABScripts>().removeAds = Button(panel, "BtnRemoveAds").gameObject;
+		OpenIABScripts iab = panel.AddComponent<OpenIABScripts>();
+		iab.removeAds = Button(panel, "BtnRemoveAds", iab, "NoAds").gameObject;
+		Buttons(panel, iab, "RestorePurchase", "purchaseGold", "purchaseGold1", "purchaseGold2", "purchaseGold3");
 		return panel;
 	}
 
@@ -269,6 +299,7 @@ public static class Scenes
 		dialog.baseDialog = Ui(canvas, "BaseDialog", false);
 		dialog.baseDialog.AddComponent<DisableDialog>();
 		dialog.Dialog = Text(dialog.baseDialog, "Dialog").gameObject;
+		Button(dialog.baseDialog, "BtnClose", dialog, "Back");
 		dialog.panelLoad = Ui(canvas, "PanelLoad", false);
 	}
 
@@ -323,18 +354,22 @@ public static class Scenes
 		GameObject hud = Ui(canvas, "Hud");
 		ui.txtMoney = Text(hud, "Coins");
 		Image(hud, "CoinIcon").gameObject.AddComponent<Rotate>();
+		Buttons(hud, pause, "BtnPause", "Setting");
 		GameObject jump = Button(hud, "BtnJump").gameObject, roll = Button(hud, "BtnRoll").gameObject;
 		GameObject x2 = Image(hud, "X2").gameObject;
 		ObjX_2_Position x2Position = x2.AddComponent<ObjX_2_Position>();
 		x2Position.pointX2_score = Ui(hud, "PointX2Score");
 		x2Position.pointX2_coin = Ui(hud, "PointX2Coin");
 		pause.PanelPause = back.panelPause = Ui(canvas, "Pause", false);
+		Buttons(pause.PanelPause, pause, "Consume", "Reply", "Home");
 		ui.panelSetting = Settings(canvas);
 		back.panelShopCoin = ShopCoin(canvas);
 		back.panelNotMoney = Ui(canvas, "NotEnoughMoney", false);
-		back.panelNotMoney.AddComponent<NotEnoughMoneyScript>().panelShopCoin = back.panelShopCoin;
+		NotEnoughMoneyScript notEnough = back.panelNotMoney.AddComponent<NotEnoughMoneyScript>();
+		notEnough.panelShopCoin = back.panelShopCoin;
+		Buttons(back.panelNotMoney, notEnough, "Yes", "No");
 		back.panelTrialPlayer = Ui(canvas, "TrialCharacter", false);
-		Button(back.panelTrialPlayer, "BtnPlay");
+		Button(back.panelTrialPlayer, "BtnPlay", pause, "Reply");
 		back.panelGameOver = GameOver(canvas, back.panelTrialPlayer);
 		back.panelSaveMe = SaveMe(canvas, back.panelNotMoney, back.panelGameOver);
 
@@ -382,7 +417,8 @@ public static class Scenes
 		best.gameObject.AddComponent<UpdateScoreFake>().txtSocre = best;
 		over.newScoreImg = Text(panel, "NewScore", "New best", false).gameObject;
 		over.imgX2Coin = Image(panel, "X2Coin", false).gameObject;
-		over.btnGift = Button(panel, "BtnGift", false).gameObject;
+		Buttons(panel, over, "Replay", "Home", "ShareImgFb");
+		over.btnGift = Button(panel, "BtnGift", over, "BtnGift", null, false).gameObject;
 		over.panelGift = Ui(panel, "PopupGift", false);
 		PanelGiftScript gift = over.panelGift.AddComponent<PanelGiftScript>();
 		gift.txt_gift_pass = Text(over.panelGift, "Pass");
@@ -398,10 +434,10 @@ public static class Scenes
 	{
 		GameObject panel = Ui(canvas, "SaveMe", false);
 		SaveMeScript saveMe = panel.AddComponent<SaveMeScript>();
-		saveMe.btnBuyGold = Button(panel, "BtnGold").gameObject;
+		saveMe.btnBuyGold = Button(panel, "BtnGold", saveMe, "SaveMeByGold").gameObject;
 		saveMe.txtGold = Text(saveMe.btnBuyGold, "Price");
-		saveMe.btnWatchAds = (Buttons["SaveMeScript.WatchAds"] = Button(panel, "BtnWatchAds")).gameObject;
-		saveMe.btnSkip = Button(panel, "BtnSkip").gameObject;
+		saveMe.btnWatchAds = Button(panel, "BtnWatchAds", saveMe, "WatchAds").gameObject;
+		saveMe.btnSkip = Button(panel, "BtnSkip", saveMe, "EndRun").gameObject;
 		saveMe.textTime = Text(panel, "Time");
 		saveMe.imagePowerUp = Image(panel, "PowerUp");
 		saveMe.spritePowerUp = Enumerable.Repeat(Blank, 8).ToArray();
@@ -520,4 +556,41 @@ public static class Scenes
 	{
 		return Image(parent, name, active).gameObject.AddComponent<Button>();
 	}
+
+	static Button Button(GameObject parent, string name, MonoBehaviour target, string method, object arg = null, bool active = true)
+	{
+		return Wire(Button(parent, name, active), target, method, arg);
+	}
+
+	// One button a handler without argument, each named after its handler's method (Btn<Method>).
+	static void Buttons(GameObject parent, MonoBehaviour target, params string[] methods)
+	{
+		foreach (string method in methods)
+			Button(parent, (method.StartsWith("Btn", StringComparison.OrdinalIgnoreCase) ? "B" : "Btn" + char.ToUpper(method[0])) + method.Substring(1), target, method);
+	}
+
+	// As the inspector wires a button: its onClick calls the target's method, with the argument if any.
+	static Button Wire(Button button, MonoBehaviour target, string method, object arg = null)
+	{
+		MethodInfo call = target.GetType().GetMethod(method);
+		button.onClick.AddListener(() => call.Invoke(target, arg == null ? null : new[] { arg }));
+		return Named(button, target.GetType().Name + "." + method + (arg == null ? "" : " " + arg));
+	}
+
+	static T Named<T>(T component, string tap, Action run = null) where T : Component
+	{
+		Tappable tappable = component.gameObject.AddComponent<Tappable>();
+		(tappable.tap, tappable.run) = (tap, run);
+		return component;
+	}
+}
+
+/// <summary>
+/// What a tap on this object reaches, under the host's name for it ("Component.Method [argument]"): the
+/// object's button, or, with run set, the event that an animation of this object plays in Unity.
+/// </summary>
+public class Tappable : MonoBehaviour
+{
+	public string tap;
+	public Action run;
 }

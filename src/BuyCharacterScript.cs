@@ -583,6 +583,7 @@ public class BuyCharacterScript : MonoBehaviour {
 		AppearOrDisObj.Instance.DisablePopUpSale();
 		character = this.idCharacter;
 		SubMoney(character,false);
+		GameManager.Instance.typePanel = 2;
 	}
 
 	public void BtnWatchPlayer(int character)

@@ -440,6 +440,12 @@ public class FBHolder : MonoBehaviour {
 
     public void TweetByAPI()
     {
+        Tweet(false);
+    }
+
+    // The image tweet sends the same text with the last screenshot (SDKManager.binaryImageNearest).
+    void Tweet(bool withImage)
+    {
         string temp;
         if (textInputShareTwitter.text.ToString().Length > 0)
         {
@@ -457,7 +463,15 @@ public class FBHolder : MonoBehaviour {
         {
             return;
         }
-        SDKManager.instance.PostTweet(temp);
+        if (withImage)
+        {
+            SDKManager.instance.twitterManager.tweetMsg = temp;
+            SDKManager.instance.twitterManager.PostTweetWithImage();
+        }
+        else
+        {
+            SDKManager.instance.PostTweet(temp);
+        }
     }
 
     public void CheckFollow()
@@ -511,6 +525,7 @@ public class FBHolder : MonoBehaviour {
 
     public void TweetWithImageByAPI()
     {
+        Tweet(true);
     }
 
     public void ClosePanelTweet()
@@ -538,8 +553,21 @@ public class FBHolder : MonoBehaviour {
 
     }
 
+    /// <summary>
+    /// Pays the follow reward once, as EventClickScript pays the fanpage like.
+    /// </summary>
     public void follow_done()
     {
+        GameManager.Instance.isLoginFollow = false;
+        if (GameManager.Instance.numberfollow_tweet == 0)
+        {
+            GameManager.Instance.numberfollow_tweet = 1;
+            PlayerPrefs.SetInt(ConstanceTag.txt_number_like_twittwer, GameManager.Instance.numberfollow_tweet);
+            GameManager.Instance.MoneyGame += ConstanceTag.price_like;
+            HelperScript.setMoneyGame(GameManager.Instance.MoneyGame);
+            AppearOrDisObj.Instance.UpdateMoney();
+            DialogController.Instance.ShowDialog("Get Coin Done");
+        }
     }
 
     public void follow_fail()

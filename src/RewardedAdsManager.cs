@@ -67,6 +67,12 @@ public class RewardedAdsManager : Singleton<RewardedAdsManager>
 					SaveMeScript.indexSaveMe++;
 				}
 				break;
+			case 2: // sale popup: the picked character at the sale price, as FBHolder.feedshare_done's case 2
+				BuyCharacterScript.Instance.SubMoney(BuyCharacterScript.Instance.idCharacter, true);
+				AppearOrDisObj.Instance.DisablePopUpSale();
+				DialogController.Instance.ShowDialog("Buy Done");
+				GameManager.Instance.typePanel = 2;
+				break;
 			case 3: // gift panel: +200 coins, one video fewer, and the 300 s cooldown starts
 				GameManager.Instance.MoneyGame += ConstanceTag.free_watch;
 				HelperScript.setMoneyGame(GameManager.Instance.MoneyGame);

@@ -24,6 +24,7 @@ public abstract class GameTest : IDisposable
 		Analytics.ScreenTracker.Screens.Clear();
 		(ConstanceTag.price_greenpan, ConstanceTag.price_superpan, ConstanceTag.price_batpan) = (40000, 60000, 100000);
 		SaveMeScript.indexSaveMe = 0;
+		PandaController.SubCoinPool = new ObjectPooling<EventSubCoin>();
 		foreach (string set in new[] { "owned", "paid" })
 			((System.Collections.Generic.HashSet<string>)typeof(OnePF.OpenIAB).GetField(set, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
 	}

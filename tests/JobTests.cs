@@ -105,6 +105,7 @@ public class JobTests : GameTest
 		Assert.DoesNotContain("quit", Engine.Records);
 		Play("key Escape");
 		Assert.Contains("quit", Engine.Records);
+		Assert.True(Engine.Closed);
 	}
 
 	[Fact]
@@ -120,7 +121,7 @@ public class JobTests : GameTest
 		Engine.Records.Clear();
 		Play("tap SettingScript.BtnSound");
 		Assert.Equal(new[] { "music: SoundHome" }, Engine.Records);
-		Obj("MenuCanvas/Settings/BtnAchievement").GetComponent<Button>().onClick.Invoke();
+		Play("tap SettingScript.btnAchievement_OnClick");
 		Assert.Contains("game service: achievements shown", Engine.Records);
 
 		// Effects off in the run's own settings: the save-me clock is silent.
@@ -326,7 +327,7 @@ public class JobTests : GameTest
 		int met = GameManager.Instance.TotalMet - 100;
 		Assert.True(met >= 20, "met " + met);
 		Assert.Equal(met, PlayerPrefs.GetInt("totalMet") - 100);
-		Assert.Equal(20, HelperScript.getMoneyGame());
+		Assert.Equal(20 + GameManager.Instance.TotalCoin, HelperScript.getMoneyGame());
 		Assert.True(Shown("GameCanvas/GameOver/NewScore"));
 		Assert.Contains("game service: score " + HelperScript.getHighScore() + " to highsocre", Engine.Records);
 		Play("wait 0.2");
@@ -365,8 +366,7 @@ public class JobTests : GameTest
 		Play("tap MenuScript.BtnOnSetting", "tap SettingScript.BtnShareTweet");
 		Assert.Contains(Engine.Records, r => r.StartsWith("webview: shown https://api.twitter.com/oauth/authorize"));
 		Assert.True(Shown("FBHolder/PanelShareTwitter"));
-		Obj("FBHolder/PanelShareTwitter/Tweet").GetComponent<InputField>().text = "my run";
-		Play("tap FBHolder.TweetByAPI");
+		Play("type Tweet my run", "tap FBHolder.TweetByAPI");
 		Assert.Contains("twitter: tweet 'my run\n" + ConstanceTag.LINK_ANDORIOD + "'", Engine.Records);
 		Assert.Equal("Tweet Done", Dialog());
 		Assert.False(Shown("FBHolder/PanelShareTwitter"));

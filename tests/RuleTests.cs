@@ -176,23 +176,20 @@ public class RuleTests : GameTest
 	{
 		ToMenu();
 		Play("tap MenuScript.BtnOnSetting", "tap SettingScript.BtnShareTweet");
-		InputField tweet = Obj("FBHolder/PanelShareTwitter/Tweet").GetComponent<InputField>();
 		int room = 140 - 1 - ConstanceTag.LINK_ANDORIOD.Length;
-		tweet.text = new string('a', room + 1);
-		Play("tap FBHolder.TweetByAPI");
+		Play("type Tweet " + new string('a', room + 1), "tap FBHolder.TweetByAPI");
 		Assert.DoesNotContain(Engine.Records, r => r.StartsWith("twitter"));
 		Assert.True(Shown("FBHolder/PanelShareTwitter"));
-		tweet.text = new string('a', room);
-		Play("tap FBHolder.TweetByAPI");
+		Play("type Tweet " + new string('a', room), "tap FBHolder.TweetByAPI");
 		Assert.Contains(Engine.Records, r => r.StartsWith("twitter: tweet 'aaa"));
 
 		// After a logout the next share asks for the PIN again.
-		Play("tap FBHolder.TwitterLogout", "tap SettingScript.BtnShareTweet");
+		Play("tap SettingScript.BtnShareTweet", "tap FBHolder.TwitterLogout", "tap FBHolder.ClosePanelTweet", "tap SettingScript.BtnShareTweet");
 		Assert.Equal(2, Engine.Records.Count(r => r.StartsWith("webview: shown")));
 	}
 
 	[Fact]
-	public void TwitterFollowCheckOnReturnImageTweetAndBrowserShare()
+	public void TheFollowRewardIsPaidOnceForTheAccountTheGameOpens()
 	{
 		ToMenu();
 		Play("tap EventClickScript.CheckFollow", "wait 1.1");
@@ -200,18 +197,28 @@ public class RuleTests : GameTest
 		Play("away");
 		Assert.Equal("Get Coin Failed", Dialog());
 		Assert.False(GameManager.Instance.isLoginFollow);
-		Play("key Escape");
-		TwitterAPI.Following.Add("Sample_Game_Studio");
-		Play("tap EventClickScript.CheckFollow", "wait 1.1", "away");
-		Assert.Null(Dialog());
-		Assert.True(GameManager.Instance.isLoginFollow);
+		Play("tap DialogController.Back", "follow ExampleStudio", "tap EventClickScript.CheckFollow", "wait 1.1", "away");
+		Assert.Equal(("Get Coin Done", 200, "200", 1), (Dialog(), HelperScript.getMoneyGame(), Label("MenuCanvas/Main/Money"), PlayerPrefs.GetInt(ConstanceTag.txt_number_like_twittwer)));
+		Assert.False(GameManager.Instance.isLoginFollow);
+		Play("tap DialogController.Back", "tap EventClickScript.CheckFollow", "wait 1.1", "away");
+		Assert.Equal((null, 200), (Dialog(), HelperScript.getMoneyGame()));
+	}
 
-		com.miralio.sdkminigame.TwitterManager twitter = Find<com.miralio.sdkminigame.TwitterManager>();
-		com.miralio.sdkminigame.SDKManager.instance.TakeScreenshot();
-		twitter.tweetMsg = "my best";
-		twitter.PostTweetWithImage();
-		Assert.Contains("twitter: tweet 'my best' with image (" + com.miralio.sdkminigame.SDKManager.instance.binaryImageNearest.Length + " bytes)", Engine.Records);
-		twitter.ShareTwitterByBrowserWithYourLink("Hi all", "a.b/c", null);
+	[Fact]
+	public void TheImageTweetCarriesTheLastScreenshotAndFailsWithoutOne()
+	{
+		ToMenu();
+		Play("tap MenuScript.BtnOnSetting", "tap SettingScript.BtnShareTweet", "type Tweet no shot", "tap FBHolder.TweetWithImageByAPI");
+		Assert.Equal("Tweet error", Dialog());
+		Assert.DoesNotContain(Engine.Records, r => r.StartsWith("twitter"));
+
+		Play("tap DialogController.Back", "tap SettingScript.OffSetting", "tap MenuScript.BtnStart", "wait 1", "open SaveMe", "tap SaveMeScript.EndRun", "tap MenuGameOver.ShareImgFb", "tap FBHolder.CloseScreenShot");
+		Play("tap PauseScript.Setting", "tap SettingScript.BtnShareTweet", "type Tweet my best", "tap FBHolder.TweetWithImageByAPI");
+		int bytes = com.miralio.sdkminigame.SDKManager.instance.binaryImageNearest.Length;
+		Assert.Contains("twitter: tweet 'my best\n" + ConstanceTag.LINK_ANDORIOD + "' with image (" + bytes + " bytes)", Engine.Records);
+		Assert.Equal("Tweet Done", Dialog());
+
+		Find<com.miralio.sdkminigame.TwitterManager>().ShareTwitterByBrowserWithYourLink("Hi all", "a.b/c", null);
 		Assert.Equal("url: https://twitter.com/home?status=Hi+all%0AAndroid%3A+a.b%2Fc", Engine.Records.Last());
 	}
 
@@ -226,8 +233,7 @@ public class RuleTests : GameTest
 
 		Facebook.Unity.FB.Error = null;
 		Play("tap MenuScript.BtnGift", "tap EventClickScript.InviteFriend 3");
-		Obj("FBHolder/PanelInviteRandom/List").GetComponentsInChildren<Toggle>().Take(9).ToList().ForEach(t => t.isOn = true);
-		Play("tap FBHolder.InviteRandom");
+		Play(Enumerable.Range(1, 9).Select(i => "tick Item" + i + "/Toggle").Append("tap FBHolder.InviteRandom").ToArray());
 		Assert.Equal("Not enough 10 Friends", Dialog());
 		Assert.Equal((0, 2), (HelperScript.getMoneyGame(), GameManager.Instance.numberInvite));
 	}
@@ -354,7 +360,7 @@ public class RuleTests : GameTest
 			Assert.Equal(run == 3, Shown("GameCanvas/GameOver/PopupRate"));
 			if (run == 3)
 				Play("tap RateGameScript.Rate");
-			Play("tap PauseScript.Reply", "wait 1");
+			Play("tap MenuGameOver.Replay", "tap PauseScript.Reply", "wait 1");
 		}
 		Assert.Single(Engine.Records, "url: " + ConstanceTag.LINK_ANDORIOD);
 	}

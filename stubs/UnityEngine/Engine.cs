@@ -24,7 +24,7 @@ namespace UnityEngine
 		internal static readonly List<Object> pendingDestroy = new List<Object>();
 		internal static int suspend, frameCount;
 		internal static double time, levelLoadTime;
-		internal static bool inFixed;
+		internal static bool inFixed, quitting;
 		static double fixedAccum;
 		static readonly List<string> sceneOrder = new List<string>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
@@ -33,6 +33,8 @@ namespace UnityEngine
 		static readonly List<Routine> routines = new List<Routine>();
 
 		public static void Record(string line) { Records.Add(line); }
+		// True once the app has closed: Application.Quit, or the host's Quit.
+		public static bool Closed { get; private set; }
 		public static IEnumerable<GameObject> Objects { get { return objects.ToArray(); } }
 
 		// Any scene object by name, inactive ones too.
@@ -119,6 +121,15 @@ namespace UnityEngine
 			frameCount++;
 			behaviours.RemoveAll(mb => mb.destroyed);
 			components.RemoveAll(c => c.destroyed);
+			if (quitting) Quit();
+		}
+
+		// Closes the app as Unity does on quit: every object is disabled and destroyed (OnDisable, OnDestroy).
+		public static void Quit()
+		{
+			foreach (GameObject go in objects.Where(o => o.transform.parent == null).ToArray()) DestroyNow(go);
+			quitting = false;
+			Closed = true;
 		}
 
 		// Calls a Unity message on a script, private or not; like Unity, an exception in one script is
@@ -186,7 +197,8 @@ namespace UnityEngine
 		// Destroys every object and forgets scenes, time and records; for tests.
 		public static void Reset()
 		{
-			foreach (GameObject go in objects.Where(o => o.transform.parent == null).ToArray()) DestroyNow(go);
+			Quit();
+			Closed = false;
 			objects.Clear(); components.Clear(); behaviours.Clear(); pendingDestroy.Clear(); routines.Clear();
 			scenes.Clear(); sceneOrder.Clear();
 			pendingScene = null;

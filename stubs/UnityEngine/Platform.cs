@@ -27,7 +27,8 @@ namespace UnityEngine
 		public static string loadedLevelName { get; internal set; } = "";
 
 		public static void OpenURL(string url) { Engine.Record("url: " + url); }
-		public static void Quit() { Engine.Record("quit"); }
+		// The app closes at the end of the frame.
+		public static void Quit() { Engine.Record("quit"); Engine.quitting = true; }
 		public static void LoadLevel(string name) { Engine.RequestLoad(name, null); }
 		public static AsyncOperation LoadLevelAsync(string name)
 		{

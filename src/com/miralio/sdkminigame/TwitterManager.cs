@@ -289,7 +289,7 @@ public void LoginTwitter ()
 			{
 				StartCoroutine(
 					TwitterAPI.CheckFollow(
-						GetUsername(), "Sample_Game_Studio", CONSUMER_KEY,  CONSUMER_SECRET, m_AccessTokenResponse, new PostTweetCallback(OnCheckFollow)
+						GetUsername(), "ExampleStudio", CONSUMER_KEY,  CONSUMER_SECRET, m_AccessTokenResponse, new PostTweetCallback(OnCheckFollow)
 						)
 					);
 			}
