@@ -425,6 +425,7 @@ public class JobTests : GameTest
 		Assert.True(GameManager.Instance.isSaveMe);
 		Play("open SaveMe");
 		Assert.False(Shown("GameCanvas/SaveMe/BtnWatchAds"));
+		Assert.Equal("no button for SaveMeScript.WatchAds is on screen", Host.Execute("tap SaveMeScript.WatchAds"));
 	}
 
 	[Fact]

@@ -250,6 +250,26 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
+	public void AfterNoThanksTheBackKeyClosesTheShopWithoutChargingAgain()
+	{
+		HelperScript.setMoneyGame(85000);
+		ToMenu();
+		Play("tap MenuScript.BtnShop", "tap BuyCharacterScript.BuyCharater 3", "tap BuyCharacterScript.NoThank 3", "wait 1", "tap RateGameScript.Nothank", "key Escape");
+		Assert.Equal((45000, 1), (HelperScript.getMoneyGame(), HelperScript.GetUnlockCharacter(1)));
+		Assert.False(Shown("MenuCanvas/Shop"));
+	}
+
+	[Fact]
+	public void TheSalePopupsVideoBuysThePickedCharacterAtTheSalePrice()
+	{
+		HelperScript.setMoneyGame(37000);
+		ToMenu();
+		Play("tap MenuScript.BtnShop", "tap BuyCharacterScript.BuyCharater 3", "tap EventClickScript.WatchVideoAds 2", "wait 0.1");
+		Assert.Equal(("Buy Done", 999, 3, 2), (Dialog(), HelperScript.getMoneyGame(), HelperScript.GetTypeCharacter(), GameManager.Instance.typePanel));
+		Assert.False(Shown("MenuCanvas/Shop/PopupSale"));
+	}
+
+	[Fact]
 	public void RestoreFindsTheOwnedRemoveAdsAndTheBannerStaysHidden()
 	{
 		ToRun();
@@ -363,5 +383,80 @@ public class RuleTests : GameTest
 			Play("tap MenuGameOver.Replay", "tap PauseScript.Reply", "wait 1");
 		}
 		Assert.Single(Engine.Records, "url: " + ConstanceTag.LINK_ANDORIOD);
+	}
+
+	[Fact]
+	public void ATapReachesOnlyAShownEnabledButtonWiredToThatCall()
+	{
+		ToMenu();
+		Play("tap MenuScript.BtnShop", "tap BuyCharacterScript.BuyCharater 3");
+		Assert.Equal("no button for EventClickScript.FeedShareFb 2 is on screen", Host.Execute("tap EventClickScript.FeedShareFb 2"));
+		Assert.Equal("no button for EventClickScript.WatchVideoAds 3 is on screen", Host.Execute("tap EventClickScript.WatchVideoAds 3"));
+		Assert.Equal("no button for GiftCoinScript.SetFalsePanel is on screen", Host.Execute("tap GiftCoinScript.SetFalsePanel"));
+		Assert.Equal((0, 0), (HelperScript.getMoneyGame(), HelperScript.GetUnlockCharacter(1)));
+		Play("key Escape", "key Escape", "tap MenuScript.BtnGift", "tap GiftCoinScript.BtnWatchVideo", "wait 0.1", "key Escape", "tap MenuScript.BtnGift");
+		Assert.Equal("the button is greyed out", Host.Execute("tap GiftCoinScript.BtnWatchVideo"));
+		Assert.Equal(200, HelperScript.getMoneyGame());
+	}
+
+	[Fact]
+	public void TypedTextAndATickedSwitchReachTheSharePanel()
+	{
+		ToMenu();
+		Assert.Equal("no InputField Message is on screen", Host.Execute("type Message hi"));
+		Play("tap MenuScript.BtnOnSetting", "tap SettingScript.BtnShare", "type Message hi all", "tick IncludeLink", "tap FBHolder.ShareScreenShot");
+		Assert.Contains(Engine.Records, r => r.StartsWith("facebook: photo uploaded 'hi all' ("));
+	}
+
+	[Fact]
+	public void QuittingWithTheShopOpenKeepsTheVideoCharactersTime()
+	{
+		ToMenu();
+		Play("tap MenuScript.BtnShop", "tap BuyCharacterScript.BuyCharater 2", "wait 0.1");
+		Assert.Equal("bye", Host.Execute("quit"));
+		Assert.True(Engine.Closed && !Engine.Objects.Any());
+		Assert.Empty(Engine.Errors);
+		Relaunch();
+		Play("tap SceneFading.LoadLevel Menu", "wait 1", "tap MenuScript.BtnShop");
+		Assert.StartsWith("Use in: 2:59:", Label("MenuCanvas/Shop/ListShop/Card2/Time"));
+	}
+
+	[Fact]
+	public void TheRunnerStopsWhenTheRunEndsSoALowerReplayIsNoNewBest()
+	{
+		ToRun();
+		Transform runner = Engine.Find("Panda").transform;
+		Play("wait 2", "open SaveMe");
+		(float x, int score) = (runner.position.x, ScoreScripts.Score);
+		Play("wait 2", "tap SaveMeScript.EndRun", "wait 2");
+		Assert.Equal((x, score, score), (runner.position.x, ScoreScripts.Score, HelperScript.getHighScore()));
+		Play("tap MenuGameOver.Replay", "tap PauseScript.Reply", "wait 2", "open SaveMe", "tap SaveMeScript.EndRun");
+		Assert.True(ScoreScripts.Score < score);
+		Assert.False(Shown("GameCanvas/GameOver/NewScore"));
+		Assert.Contains("sound: SoundGameOver2", Engine.Records);
+	}
+
+	[Fact]
+	public void EachCoinTheRunnerTouchesCountsOnceAndIsSaved()
+	{
+		ToRun();
+		Play("wait 20");
+		int coins = GameManager.Instance.TotalCoin;
+		Assert.True(coins > 0);
+		Assert.Equal((coins, coins, coins.ToString()), (HelperScript.getMoneyGame(), PlayerPrefs.GetInt(ConstanceTag.str_totalCoin), Label("GameCanvas/Hud/Coins")));
+	}
+
+	[Fact]
+	public void TheCoinBalanceEventIsShownOnTheHudAndPooledAgain()
+	{
+		PlayerPrefs.SetInt("totalMet", 10001);
+		HelperScript.setMoneyGame(1000);
+		ToRun();
+		Play("open SaveMe", "tap SaveMeScript.SaveMeByGold");
+		Assert.Equal("600", Label("GameCanvas/Hud/Coins"));
+		Assert.Equal(1, PandaController.SubCoinPool.Count);
+		Play("open SaveMe", "tap SaveMeScript.EndRun", "tap MenuGameOver.BtnGift");
+		Assert.Equal(GameManager.Instance.MoneyGame.ToString(), Label("GameCanvas/Hud/Coins"));
+		Assert.Equal(1, PandaController.SubCoinPool.Count);
 	}
 }
