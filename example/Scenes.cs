@@ -113,7 +113,7 @@ public static class Scenes
 		AppearOrDisObj ui = canvas.AddComponent<AppearOrDisObj>();
 		BackController back = canvas.AddComponent<BackController>();
 		ShowLeaderBoard board = canvas.AddComponent<ShowLeaderBoard>();
-		canvas.AddComponent<EventClickScript>();
+		EventClickScript events = canvas.AddComponent<EventClickScript>();
 		canvas.AddComponent<PowerUpScripts>();
 		canvas.AddComponent<CheckQuitGame>();
 		GameObject reporter = Obj("Reporter");
@@ -125,7 +125,9 @@ public static class Scenes
 		Text best = Text(main, "HighScore");
 		best.gameObject.AddComponent<UpdateScoreFake>().txtSocre = best;
 		Buttons(main, menu, "BtnStart", "BtnShop", "BtnOnSetting");
-		Buttons(main, canvas.GetComponent<EventClickScript>(), "LikeFanpage", "SubYoutube", "CheckFollow", "ShareTwitter");
+		Buttons(main, events, "LikeFanpage", "SubYoutube", "CheckFollow", "ShareTwitter");
+		Button(main, "BtnFeedShare", events, "FeedShareFb", 1);
+		Button(main, "BtnFeedShareNoReward", events, "FeedShareFb", 3);
 		ui.btnLoginFb = Button(main, "BtnLoginFb", ui, "EnableLeaderBoard").gameObject;
 		// VungleTest adds its own listener.
 		Button video = Named(Button(main, "BtnVideoAd"), "VungleTest.OpenAds");
@@ -150,13 +152,13 @@ public static class Scenes
 		// The invite list lives on the persistent FBHolder; the tag is the code's own fallback.
 		ui.panelInviteFr = Engine.Find("PanelInviteRandom");
 
-		menu.panelShop = ui.panelShop = Shop(canvas, ui, canvas.GetComponent<EventClickScript>(), out menu.entityShop);
+		menu.panelShop = ui.panelShop = Shop(canvas, ui, events, out menu.entityShop);
 		ui.listShop = menu.entityShop;
 		ui.panelSetting = Settings(canvas);
 		Button(ui.panelSetting, "BtnTutorial", menu, "BtnOnTut");
 		ui.popUpTut = Ui(canvas, "Tutorial", false);
 		ui.panelMoreGame = Ui(canvas, "MoreGame", false);
-		menu.panelGift = ui.panelSuperGift = back.panelSuper = superGift.panelGift = GiftPanel(canvas, canvas.GetComponent<EventClickScript>());
+		menu.panelGift = ui.panelSuperGift = back.panelSuper = superGift.panelGift = GiftPanel(canvas, events);
 		back.panelExit = Ui(canvas, "Exit", false);
 		Buttons(back.panelExit, back.panelExit.AddComponent<ExitGame>(), "btnYes", "BtnNo");
 		GameObject combo = Ui(canvas, "ComboOffer", false);
@@ -399,7 +401,9 @@ public static class Scenes
 		quad.AddComponent<MeshRenderer>();
 		quad.AddComponent<QuadControl>().speed = 0.1f;
 		Sprite2D(null, "SawDecor").AddComponent<Rotation>().rotation = -5;
-		Sprite2D(null, "EffectStart").AddComponent<DisableEffect>().offsetY = -1;
+		DisableEffect effect = Sprite2D(null, "EffectStart").AddComponent<DisableEffect>();
+		effect.offsetY = -1;
+		Named(effect.transform, "DisableEffect.Disable", effect.Disable);
 		Sprite2D(null, "EffectCoinFly").AddComponent<MoveEffCoin>().MissileSpeed = 1;
 		Dialog();
 	}

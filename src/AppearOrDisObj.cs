@@ -27,7 +27,7 @@ public class AppearOrDisObj : MonoBehaviour
 
     private void Awake()
     {
-
+        UpdateMoney();
     }
 
     public void EnableShop()

@@ -459,4 +459,36 @@ public class RuleTests : GameTest
 		Assert.Equal(GameManager.Instance.MoneyGame.ToString(), Label("GameCanvas/Hud/Coins"));
 		Assert.Equal(1, PandaController.SubCoinPool.Count);
 	}
+
+	[Fact]
+	public void TheSavedCoinsShowWhenTheMenuAndARunOpen()
+	{
+		HelperScript.setMoneyGame(225);
+		Restart();
+		ToRun();
+		Assert.Equal("225", Label("GameCanvas/Hud/Coins"));
+		Play("tap PauseScript.BtnPause", "tap PauseScript.Home", "wait 1");
+		Assert.Equal("225", Label("MenuCanvas/Main/Money"));
+	}
+
+	[Fact]
+	public void TheMenuFeedShareSaysDoneOnlyForThePlainShare()
+	{
+		ToMenu();
+		Play("tap EventClickScript.FeedShareFb 1", "wait 1");
+		Assert.Equal("Feed Share Done", Dialog());
+		Play("tap DialogController.Back", "tap EventClickScript.FeedShareFb 3", "wait 1");
+		Assert.Null(Dialog());
+		Assert.Equal(2, Engine.Records.Count(r => r.StartsWith("facebook: feed share")));
+	}
+
+	[Fact]
+	public void TheStartEffectEndsWhenItsAnimationDoes()
+	{
+		ToRun();
+		Assert.True(Shown("EffectStart"));
+		Play("tap DisableEffect.Disable");
+		Assert.False(Shown("EffectStart"));
+		Assert.Equal("no button for DisableEffect.Disable is on screen", Host.Execute("tap DisableEffect.Disable"));
+	}
 }
