@@ -464,7 +464,6 @@ public class RuleTests : GameTest
 	public void TheSavedCoinsShowWhenTheMenuAndARunOpen()
 	{
 		HelperScript.setMoneyGame(225);
-		Restart();
 		ToRun();
 		Assert.Equal("225", Label("GameCanvas/Hud/Coins"));
 		Play("tap PauseScript.BtnPause", "tap PauseScript.Home", "wait 1");
