@@ -15,7 +15,7 @@ public class BtnSuperGift : MonoBehaviour {
     void Awake()
     {
         ani = GetComponent<Animator>();
-        if (GameManager.Instance.numberInvite != 0 || (GameManager.Instance.numberWatchVideo != 0 && GameManager.Instance.watchAdsNext == 0 && GameManager.Instance.isAdsLoaded))
+        if (GameManager.Instance.numberInvite != 0 && GameManager.Instance.inviteNext == 0 || (GameManager.Instance.numberWatchVideo != 0 && GameManager.Instance.watchAdsNext == 0 && GameManager.Instance.isAdsLoaded))
         {
             ani.SetBool("isFade", true);
         }

@@ -157,6 +157,7 @@ public class BuyCharacterScript : MonoBehaviour {
 		void OnBuySuccess3Skin(BuySuccessCombo3Skin data)
 		{
 			ResetFuntion();
+			SelectPlayer(GameManager.Instance.TypeCharacter);
 			panelCombo3Skin.SetActive(false);
 			AppearOrDisObj.Instance.UpdateMoney();
 		}
@@ -252,10 +253,10 @@ public class BuyCharacterScript : MonoBehaviour {
 			GameManager.Instance.TypeCharacter = 1;
 			HelperScript.SetTypeCharacter(GameManager.Instance.TypeCharacter);
 		}
-		SelectPlayer(GameManager.Instance.TypeCharacter);
 		HelperScript.SetUnlockCharacter(0, 0);
 		PriceCharacter[0].SetActive(true);
 		ResetFuntion();
+		SelectPlayer(GameManager.Instance.TypeCharacter);
 	}
 
 	void CheckTime(){

@@ -124,6 +124,7 @@ public class EventClickScript : MonoBehaviour
     /// </summary>
     IEnumerator OpenFacebook()
     {
+        mIsAppLeft = false;
         Application.OpenURL("fb://page/EXAMPLE_PAGE_ID");
         yield return new WaitForSeconds(1);
         if (mIsAppLeft)

@@ -751,6 +751,7 @@ public class FBHolder : MonoBehaviour {
                 {
                     listInviteFriendsRandom.RemoveAt(i);
                     counterInvite--;
+                    i--;
                 }
             }
         }
@@ -760,8 +761,8 @@ public class FBHolder : MonoBehaviour {
 
     public void AddAllInviteRandom()
     {
-        // isClick flips between select-all and clear-all on each press; it is not reset when the
-        // list is refilled, so the first press after a new list may clear instead of select.
+        // isClick flips between select-all and clear-all on each press; RemoveAllInviteRandom
+        // resets it, so the first press on a new list selects.
         if(!isClick)
         {
             tickAll.SetActive(true);
@@ -792,6 +793,7 @@ public class FBHolder : MonoBehaviour {
             listToggleInviteFriendsRandom[i].isOn = false;
         }
         counterInvite = 0;
+        isClick = false;
     }
 }
 

@@ -304,7 +304,7 @@ public class GiftCoinScript : MonoBehaviour
     }
     /// <summary>
     /// Covers pauses while the panel stays enabled, where OnDisable does not run. The paused
-    /// duration is subtracted directly from both timers.
+    /// duration is subtracted directly from each timer whose cooldown is running.
     /// </summary>
     void OnApplicationPause(bool pauseStatus) {
         if (pauseStatus)
@@ -314,8 +314,10 @@ public class GiftCoinScript : MonoBehaviour
         else
         {
             var pauseTime = (float)((DateTime.Now - preTime).TotalSeconds);
-            restTime -= pauseTime;
-            restTimeInvite -= pauseTime;
+            if (GameManager.Instance.watchAdsNext == 1)
+                restTime -= pauseTime;
+            if (GameManager.Instance.inviteNext == 1)
+                restTimeInvite -= pauseTime;
         }
     }
 }

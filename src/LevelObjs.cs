@@ -102,6 +102,7 @@ public class LevelObjs : MonoBehaviour
 			// seconds after activation. If the player point is null, journeyLength keeps its
 			// previous value.
 			startTime = Time.time;
+			isCoinFollow = false;
 			if(TransformController.pointCenterPlayerTransform != null)
 				journeyLength = Vector3.Distance(m_transform.position, TransformController.pointCenterPlayerTransform.position);
 		}
@@ -165,6 +166,7 @@ public class LevelObjs : MonoBehaviour
 			if(type == TypeObjectPool.IMP_DARTS){
 				m_transform.parent = null;
 			}
+            return;
         }
 		if(type == TypeObjectPool.IMP_LANCE){
 			// Plays once per activation, when the lance is 4 units inside the right marker.
@@ -242,6 +244,7 @@ public class LevelObjs : MonoBehaviour
                 AudioController.PlayEfxClip("SoundFireShield");
                 StorePool();
                 gameObject.SetActive(false);
+                return;
             }
         }
         // ICE EFFECT
@@ -269,7 +272,7 @@ public class LevelObjs : MonoBehaviour
                     objIce.SetActive(true);
                 }
             }
-			if(type == TypeObjectPool.IMP_DARTS)
+			else if(type == TypeObjectPool.IMP_DARTS)
 			{
 				PoolManager.Instance.GetPool(ref objIce, PoolManager.TypeObjectPool.ICE_DARTS);
 				objIce.transform.position = m_transform.position;
@@ -277,7 +280,7 @@ public class LevelObjs : MonoBehaviour
 				
 				objIce.SetActive(true);
 			}
-			if(type == TypeObjectPool.SAW_BLADE)
+			else if(type == TypeObjectPool.SAW_BLADE)
 			{
 				PoolManager.Instance.GetPool(ref objIce, PoolManager.TypeObjectPool.ICE_SAW_BLADE);
 				objIce.transform.position = m_transform.position;
@@ -296,14 +299,14 @@ public class LevelObjs : MonoBehaviour
 					objIce.SetActive(true);
 				}
 			}
-			if(type == TypeObjectPool.IMP_LANCE){
+			else if(type == TypeObjectPool.IMP_LANCE){
 				PoolManager.Instance.GetPool(ref objIce, PoolManager.TypeObjectPool.ICE_KNIFE);
 				objIce.transform.position = m_transform.position;
 				
 				
 				objIce.SetActive(true);
 			}
-			if(type == TypeObjectPool.POLEAX){
+			else if(type == TypeObjectPool.POLEAX){
 				PoolManager.Instance.GetPool(ref objIce, PoolManager.TypeObjectPool.ICE_POLEAX);
 				objIce.transform.position = m_transform.position;
 				

@@ -55,12 +55,12 @@ public class ParentCoin : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// Both checks can be true in the same frame, which stores the object twice.
 		if (PandaController.stage == PandaController.StagePanda.Fly) {
 
 
 			StorePool ();
 			gameObject.SetActive (false);
+			return;
 		}
 		// One unit of margin past the left edge point means it has fully left the screen before it
 		// is recycled.

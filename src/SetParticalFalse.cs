@@ -34,6 +34,7 @@ public class SetParticalFalse : MonoBehaviour
 			{ 
 				StorePool();
 				gameObject.SetActive(false);
+				return;
 			}
 			dis = Vector3.Distance(transform.position,phiTieu.transform.position);
 			if (dis < disMax)

@@ -22,6 +22,10 @@ public class VungleTest : MonoBehaviour {
 		}
 	}
 
+	void OnDestroy () {
+		Vungle.adPlayableEvent -= EnableButton;
+	}
+
 	public void EnableButton(bool avai){
 		if(avai){
 			OpenAdsButton.interactable = true;

@@ -1,6 +1,7 @@
 extern alias PM;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
@@ -115,6 +116,21 @@ public class RuleTests : GameTest
 		PlayerPrefs.FilePath = prefs;
 		Assert.Equal(new Rect(1.5f, -2, 300, 40), new RectProfileData("r", default).Data);
 		Assert.Equal(new Vector2(3, -4.25f), new Vector2ProfileData("v", default).Data);
+
+		// A device whose locale writes a decimal comma keeps the same text and reads it back.
+		CultureInfo culture = CultureInfo.CurrentCulture, comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		(comma.NumberFormat.NumberDecimalSeparator, comma.NumberFormat.NumberGroupSeparator) = (",", ".");
+		CultureInfo.CurrentCulture = comma;
+		try
+		{
+			new RectProfileData("r2", default).setValue(new Rect(1.5f, -2, 300, 40));
+			new Vector2ProfileData("v2", default).setValue(new Vector2(3.5f, -4.25f));
+			PlayerPrefs.FilePath = prefs;
+			Assert.Equal(new Rect(1.5f, -2, 300, 40), new RectProfileData("r2", default).Data);
+			Assert.Equal(new Vector2(3.5f, -4.25f), new Vector2ProfileData("v2", default).Data);
+		}
+		finally { CultureInfo.CurrentCulture = culture; }
+		Assert.Equal("1.5,-2,300,40", DataEncryption.Decrypt(PlayerPrefs.GetString(DataEncryption.Encrypt("r2"))));
 	}
 
 	[Serializable] class Intruder { public int moneyGame = 9; }
@@ -306,6 +322,71 @@ public class RuleTests : GameTest
 		Assert.Equal(1, PoolManager.Instance.PoolFire.Count);
 	}
 
+	// Empties every pool of the level, checks that none held an object twice, and fills them again.
+	static void EachPooledOnce()
+	{
+		foreach (System.Reflection.FieldInfo field in typeof(PoolManager).GetFields().Where(f => f.FieldType == typeof(ObjectPooling<GameObject>)))
+		{
+			ObjectPooling<GameObject> pool = (ObjectPooling<GameObject>)field.GetValue(PoolManager.Instance);
+			List<GameObject> held = Enumerable.Range(0, pool.Count).Select(_ => pool.New()).ToList();
+			Assert.True(held.Distinct().Count() == held.Count, field.Name + " holds an object twice");
+			held.ForEach(pool.Store);
+		}
+	}
+
+	static GameObject Place(PoolManager.TypeObjectPool type, float x, float y = 4)
+	{
+		GameObject go = null;
+		PoolManager.Instance.GetPool(ref go, type);
+		go.transform.position = Engine.Find("Panda").transform.position + new Vector3(x, y, 0);
+		go.SetActive(true);
+		return go;
+	}
+
+	[Fact]
+	public void WhenThePandaDiesEachObstacleOnScreenIsPooledOnce()
+	{
+		ToRun();
+		GameObject knife = Place(PoolManager.TypeObjectPool.KNIFE_1, 8), gone = Place(PoolManager.TypeObjectPool.GLASS_1, -12);
+		PandaController.stage = PandaController.StagePanda.Die;
+		Play("wait 0.02");
+		Assert.False(knife.activeSelf || gone.activeSelf);
+		EachPooledOnce();
+	}
+
+	[Fact]
+	public void AFrozenBladeMarkedObstacleGivesBackTheOneShellItTook()
+	{
+		ToRun();
+		GameObject blade = Place(PoolManager.TypeObjectPool.SAW_BLADE, 8);
+		blade.GetComponent<LevelObjs>().Obstacle = true;
+		GameManager.Instance.DestroyEnemyByIce = 1;
+		Play("wait 0.02");
+		GameManager.Instance.DestroyEnemyByIce = 2;
+		Play("wait 0.02");
+		Assert.False(blade.activeSelf);
+		Assert.DoesNotContain(Engine.Objects, go => go.name.StartsWith("ICE") && go.activeSelf);
+		ObjectPooling<GameObject> swords = PoolManager.Instance.PoolIceSword;
+		Assert.All(Enumerable.Range(0, swords.Count).Select(_ => swords.New()), shell => Assert.Equal("ICE_SWORD(Clone)", shell.name));
+	}
+
+	[Fact]
+	public void UnderTheMagnetACoinFollowsOnlyOnceItCameNear()
+	{
+		ToRun();
+		GameManager.Instance.isSkinNamCham = true;
+		Transform panda = Engine.Find("Panda").transform;
+		GameObject coins = Place(PoolManager.TypeObjectPool.COIN_1, 2, 0.5f);
+		Transform first = coins.transform.Find("Coin1");
+		Play("wait 0.5");
+		Assert.False(first.gameObject.activeSelf);
+		coins.SetActive(false);
+		coins.transform.position = panda.position + new Vector3(15, 0.5f, 0);
+		coins.SetActive(true);
+		Play("wait 0.5");
+		Assert.Equal(Vector3.zero, first.localPosition);
+	}
+
 	[Fact]
 	public void TheScreenshotShareBonusIsPaidOnceAGameOver()
 	{
@@ -330,6 +411,9 @@ public class RuleTests : GameTest
 		Play("tap DialogController.Back", "tap EventClickScript.LikeFanpage", "wait 1", "away");
 		Assert.Contains("url: https://www.facebook.com/examplegamestudio/?fref=ts", Engine.Records);
 		Assert.Equal((null, 200), (Dialog(), HelperScript.getMoneyGame()));
+		// Having left the app before is no sign that the Facebook app opened this time.
+		Play("tap EventClickScript.LikeFanpage", "wait 1");
+		Assert.Equal(2, Engine.Records.Count(r => r.StartsWith("url: https://www.facebook.com")));
 	}
 
 	[Fact]

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 namespace ProfileManager
 {
     /// <summary>
@@ -61,21 +62,21 @@ namespace ProfileManager
             {
                 int start = 0;
                 int end = returnString.IndexOf(',');
-                float x = float.Parse(returnString.Substring(start, end - start));
+                float x = float.Parse(returnString.Substring(start, end - start), CultureInfo.InvariantCulture);
 
                 // start sits on the previous comma, hence the +1 below to skip it.
                 start = end;
                 end = returnString.IndexOf(',', start + 1);
-                float y = float.Parse(returnString.Substring(start + 1, end - start - 1));
+                float y = float.Parse(returnString.Substring(start + 1, end - start - 1), CultureInfo.InvariantCulture);
 
                 start = end;
                 end = returnString.IndexOf(',', start + 1);
-                float width = float.Parse(returnString.Substring(start + 1, end - start - 1));
+                float width = float.Parse(returnString.Substring(start + 1, end - start - 1), CultureInfo.InvariantCulture);
 
                 start = end;
                 // The last field runs to the end of the string.
                 end = returnString.Length;
-                float height = float.Parse(returnString.Substring(start + 1, end - start - 1));
+                float height = float.Parse(returnString.Substring(start + 1, end - start - 1), CultureInfo.InvariantCulture);
 
                 returnValue = new Rect(x, y, width, height);
             }
@@ -89,7 +90,7 @@ namespace ProfileManager
         protected override void saveToPlayerPrefs(Rect value)
         {
             // The field order must match what getFromPlayerPrefs reads.
-            PlayerPrefs.SetString(encryptedTag, DataEncryption.Encrypt("" + value.x + "," + value.y + "," + value.width + "," + value.height));
+            PlayerPrefs.SetString(encryptedTag, DataEncryption.Encrypt(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", value.x, value.y, value.width, value.height)));
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 namespace ProfileManager
 {
     /// <summary>
@@ -63,12 +64,12 @@ namespace ProfileManager
             {
                 int start = 0;
                 int end = returnString.IndexOf(',');
-                float x = float.Parse(returnString.Substring(start, end - start));
+                float x = float.Parse(returnString.Substring(start, end - start), CultureInfo.InvariantCulture);
 
                 start = end;
                 // Everything after the first comma is read as y.
                 end = returnString.Length;
-                float y = float.Parse(returnString.Substring(start + 1, end - start - 1));
+                float y = float.Parse(returnString.Substring(start + 1, end - start - 1), CultureInfo.InvariantCulture);
 
                 returnValue = new Vector2(x, y);
             }
@@ -82,7 +83,7 @@ namespace ProfileManager
         protected override void saveToPlayerPrefs(Vector2 value)
         {
             // This must stay in the "x,y" order that getFromPlayerPrefs expects.
-            PlayerPrefs.SetString(encryptedTag, DataEncryption.Encrypt("" + value.x + "," + value.y));
+            PlayerPrefs.SetString(encryptedTag, DataEncryption.Encrypt(string.Format(CultureInfo.InvariantCulture, "{0},{1}", value.x, value.y)));
         }
 
         /// <summary>
