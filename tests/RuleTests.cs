@@ -301,22 +301,22 @@ public class RuleTests : GameTest
 		Assert.DoesNotContain("ad: banner shown", Engine.Records);
 	}
 
+	// Takes an object of that type from the level's pool and shows it that far from the runner.
+	static GameObject Place(PoolManager.TypeObjectPool type, float x, float y = 4)
+	{
+		GameObject go = null;
+		PoolManager.Instance.GetPool(ref go, type);
+		go.transform.position = Engine.Find("Panda").transform.position + new Vector3(x, y, 0);
+		go.SetActive(true);
+		return go;
+	}
+
 	[Fact]
 	public void AFireCircleBurnsOneObstacleAndIsPooledOnce()
 	{
 		ToRun();
-		Vector3 spot = Engine.Find("Panda").transform.position + new Vector3(8, 4, 0);
-		GameObject[] knives = new GameObject[3];
-		GameObject fire = null;
-		for (int i = 0; i < 3; i++)
-		{
-			PoolManager.Instance.GetPool(ref knives[i], PoolManager.TypeObjectPool.KNIFE_1);
-			knives[i].transform.position = spot;
-			knives[i].SetActive(true);
-		}
-		PoolManager.Instance.GetPool(ref fire, PoolManager.TypeObjectPool.FIRE);
-		fire.transform.position = spot;
-		fire.SetActive(true);
+		GameObject[] knives = Enumerable.Range(0, 3).Select(_ => Place(PoolManager.TypeObjectPool.KNIFE_1, 8)).ToArray();
+		Place(PoolManager.TypeObjectPool.FIRE, 8);
 		Play("wait 0.02");
 		Assert.Equal(2, knives.Count(k => k.activeSelf));
 		Assert.Equal(1, PoolManager.Instance.PoolFire.Count);
@@ -332,15 +332,6 @@ public class RuleTests : GameTest
 			Assert.True(held.Distinct().Count() == held.Count, field.Name + " holds an object twice");
 			held.ForEach(pool.Store);
 		}
-	}
-
-	static GameObject Place(PoolManager.TypeObjectPool type, float x, float y = 4)
-	{
-		GameObject go = null;
-		PoolManager.Instance.GetPool(ref go, type);
-		go.transform.position = Engine.Find("Panda").transform.position + new Vector3(x, y, 0);
-		go.SetActive(true);
-		return go;
 	}
 
 	[Fact]
